@@ -1,0 +1,7 @@
+using System.Windows;
+
+namespace RalveRel.UI;
+
+public partial class App : Application
+{
+}

@@ -1,0 +1,18 @@
+using RalveRel.Enterprise.Common.Entities;
+
+namespace RalveRel.Data.Entities
+{
+    /// <summary>
+    /// Plain string bag for modem details, mapped to and from ModemInfo.
+    /// </summary>
+    internal sealed class JsonModemInfo : IModemInfo
+    {
+        public string Configuration { get; set; }
+        public string DllVersion { get; set; }
+        public string HardwareVersion { get; set; }
+        public string ModemType { get; set; }
+        public string PhyVersion { get; set; }
+        public string SerialNumber { get; set; }
+        public string SoftwareVersion { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+using RalveRel.Data.Exceptions;
+using RalveRel.Data.UnitTests.Fixtures;
+using RalveRel.Enterprise.Synchronization.Entities;
+using RalveRel.SharedKernel.Interfaces;
+using Xunit;
+
+namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
+{
+    /// <summary>
+    /// Checks the Network property both after InitializeNewNetwork and before it.
+    /// </summary>
+    public sealed class NetworkPropertyTests : IClassFixture<NetworkRepositoryFixture>
+    {
+        private readonly INetworkRepository _sut;
+
+        public NetworkPropertyTests(NetworkRepositoryFixture fixture)
+        {
+            _sut = fixture.NetworkRepository;
+        }
+
+        [Fact]
+        public void AfterInitialization()
+        {
+            _sut.InitializeNewNetwork();
+
+            Assert.NotNull(_sut.Network);
+            Assert.NotNull(_sut.Network.EndDevices);
+        }
+
+        /// <summary>
+        /// Depends on no earlier test in this class having initialized the shared repository; read
+        /// before initialization, Network must throw RepositoryException instead of returning null.
+        /// </summary>
+        [Fact]
+        public void GetterBeforeInitialization()
+        {
+            Assert.Throws<RepositoryException>(() => _sut.Network);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using RalveRel.UI.ViewModels;
+
+namespace RalveRel.UI.UserControls
+{
+    public partial class EndDeviceUserControl : UserControl
+    {
+        /// <summary>
+        /// The view model is supplied by the caller and becomes the binding source.
+        /// </summary>
+        public EndDeviceUserControl(EndDeviceUserControlViewModel vm)
+        {
+            InitializeComponent();
+            // Data Context
+            DataContext = vm;
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Windows;
+using System.Windows.Data;
+
+using AutoFixture.Xunit2;
+
+using FluentAssertions;
+
+using RalveRel.Enterprise.Common.Enums;
+using RalveRel.UI.Core.Converters;
+
+using Xunit;
+
+namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
+{
+    /// <summary>
+    /// Tests for NodeStateToColorConverter: each NodeState maps to a fixed brush colour, and input
+    /// that is not a NodeState leaves the binding unchanged.
+    /// </summary>
+    public sealed class ConvertTests
+    {
+        private readonly NodeStateToColorConverter _sut;
+
+
+        public ConvertTests()
+        {
+            _sut = new NodeStateToColorConverter();
+        }
+
+
+        [Theory]
+        [AutoData]
+        public void OpacityParameterNull_OpacityShouldBeSetToOne(NodeState state)
+        {
+            // With no converter parameter the brush must be fully opaque, whatever state AutoData
+            // picks.
+            var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null , null, null);
+
+            color.Opacity.Should()
+                .Be(1);
+        }
+
+        [Fact]
+        public void ConvertingOtherTypeThanNodeState_ShouldReturnBindNothing()
+        {
+            // An int is passed on purpose; Binding.DoNothing tells WPF to keep the current target
+            // value instead of applying a result.
+            var result = _sut.Convert(1, null , null, null);
+
+            result.Should()
+                .BeSameAs(Binding.DoNothing);
+        }
+        
+        
+        [Fact]
+        public void ConvertingIncorrectState_ShouldReturnRed()
+        {
+            // Zero is cast straight to NodeState so that a value outside the named states is
+            // tested; such a value must fall back to red.
+            var state = (NodeState) 0;
+            
+            var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
+
+            color.Color.Should()
+                .BeEquivalentTo(System.Windows.Media.Colors.Red);
+        }
+        
+        [Fact]
+        public void ConvertingCorrectAndUnsyncState_ShouldReturnOrange()
+        {
+            var state = NodeState.CorrectAndUNSycnhronized;
+            
+            var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
+
+            color.Color.Should()
+                .BeEquivalentTo(System.Windows.Media.Colors.Orange);
+        }
+        
+        [Fact]
+        public void ConvertingCorrectAndSyncState_ShouldReturnGreen()
+        {
+            var state = NodeState.CorrectAndSynchronized;
+            
+            var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
+
+            color.Color.Should()
+                .BeEquivalentTo(System.Windows.Media.Colors.Green);
+        }
+    }
+}
