@@ -20,27 +20,27 @@ namespace RalveRel.Data.UnitTests.DataTheories
             Add(
                 new Coordinator
                 {
-                    State = NodeState.New
+                    State = NodeState.Offline
                 },
-                NodeState.New
+                NodeState.Offline
             );
 
             Add(
                 new Coordinator
                 {
-                    State = NodeState.Inactive
+                    State = NodeState.Joining
                 },
-                NodeState.Inactive
+                NodeState.Joining
             );
 
-            // An active coordinator is expected to become inactive, while new and inactive states
+            // A joined coordinator is expected to become joining, while offline and joining states
             // carry over unchanged.
             Add(
                 new Coordinator
                 {
-                    State = NodeState.Active
+                    State = NodeState.Joined
                 },
-                NodeState.Inactive
+                NodeState.Joining
             );
         }
     }

@@ -21,29 +21,29 @@ namespace RalveRel.Data.UnitTests.DataTheories
                 new EndDevice
                 {
                     Id = 13,
-                    State = NodeState.New
+                    State = NodeState.Offline
                 },
-                NodeState.New
+                NodeState.Offline
             );
 
             Add(
                 new EndDevice
                 {
                     Id = 42,
-                    State = NodeState.Inactive
+                    State = NodeState.Joining
                 },
-                NodeState.Inactive
+                NodeState.Joining
             );
 
-            // An active end device is expected to become inactive; the other states carry over
+            // A joined end device is expected to become joining; the other states carry over
             // unchanged.
             Add(
                 new EndDevice
                 {
                     Id = 2222,
-                    State = NodeState.Active
+                    State = NodeState.Joined
                 },
-                NodeState.Inactive
+                NodeState.Joining
             );
         }
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AutoFixture;
 using AutoFixture.Kernel;
 using AutoMapper;
-using Moq;
 using RalveRel.Data.Entities;
 using RalveRel.Data.MappingProfiles;
 using RalveRel.Data.Services;
@@ -14,7 +13,7 @@ using RalveRel.SharedKernel.Interfaces;
 namespace RalveRel.Data.UnitTests.Fixtures
 {
     /// <summary>
-    /// Builds the serialization service against a mocked repository and an AutoFixture that can
+    /// Builds the serialization service against the program's repository and an AutoFixture that can
     /// create the JSON network graph.
     /// </summary>
     public class JsonSerializationServiceFixture
@@ -23,7 +22,7 @@ namespace RalveRel.Data.UnitTests.Fixtures
 
         public INetworkSerializationService Sut { get; }
 
-        public Mock<INetworkRepository> NetworkRepository { get; }
+        public INetworkRepository NetworkRepository { get; }
 
         public JsonSerializationServiceFixture()
         {
@@ -42,8 +41,8 @@ namespace RalveRel.Data.UnitTests.Fixtures
             );
 
             var mapper = configuration.CreateMapper();
-            NetworkRepository = new Mock<INetworkRepository>();
-            Sut = new JsonSerializationService(mapper, NetworkRepository.Object);
+            NetworkRepository = new NetworkRepository(mapper);
+            Sut = new JsonSerializationService(mapper, NetworkRepository);
             AutoFixture = new Fixture();
             // AutoFixture cannot create interfaces, so each relay points an interface property to
             // the concrete type to generate; dropping one makes creating a JsonNetwork fail

@@ -2,7 +2,7 @@ using System.IO;
 using AutoFixture;
 using AutoFixture.Xunit2;
 using FluentAssertions;
-using Moq;
+using Newtonsoft.Json;
 using RalveRel.Data.Entities;
 using RalveRel.Data.UnitTests.Fixtures;
 using RalveRel.Enterprise.Interfaces;
@@ -18,30 +18,38 @@ namespace RalveRel.Data.UnitTests.NetworkJsonServiceTests
         : IClassFixture<JsonSerializationServiceFixture>
     {
         private readonly Fixture _fixture;
-        private readonly Mock<INetworkRepository> _networkRepoMock;
+        private readonly INetworkRepository _networkRepository;
         private readonly INetworkSerializationService _sut;
 
         public NetworkJsonServiceTests(JsonSerializationServiceFixture fixture)
         {
             _fixture = fixture.AutoFixture;
-            _networkRepoMock = fixture.NetworkRepository;
+            _networkRepository = fixture.NetworkRepository;
             _sut = fixture.Sut;
         }
 
         [Theory]
         [AutoData]
-        public void SerializeShouldBeEqualToDeserialize(string filePath)
+        public void SerializeShouldBeEqualToDeserialize(string fileName)
         {
-            // The mocked repository returns the same generated network on every read of Network.
-            _networkRepoMock.Setup(n => n.Network).Returns(_fixture.Create<JsonNetwork>());
-            var actual = _networkRepoMock.Object.Network;
-            // Writes to the AutoData generated path, then reads that file back as the input to
-            // LoadNetwork.
+            // The generated network holds a coordinator and end devices, each with modem info and
+            // port settings.
+            var expected = _fixture.Create<JsonNetwork>();
+            _networkRepository.Network = expected;
+            var filePath = Path.Combine(Path.GetTempPath(), fileName);
+
             _sut.SaveNetwork(filePath);
+            _networkRepository.DeleteNetwork();
             _sut.LoadNetwork(File.ReadAllText(filePath));
-            // Compares by structure rather than by reference, since loading may produce new
-            // objects.
-            actual.Should().BeEquivalentTo(_networkRepoMock.Object.Network);
+
+            // The loaded network is a new object, compared by structure with the saved one.
+            _networkRepository.Network.Should().NotBeSameAs(expected).And.BeEquivalentTo(expected);
+        }
+
+        [Fact]
+        public void ContentThatIsNotJsonShouldThrow()
+        {
+            Assert.ThrowsAny<JsonException>(() => _sut.LoadNetwork("not a network"));
         }
     }
 }

@@ -3,6 +3,7 @@ using AutoFixture.Xunit2;
 using RalveRel.Data.Exceptions;
 using RalveRel.Data.UnitTests.Fixtures;
 using RalveRel.Enterprise.Common.Entities;
+using RalveRel.Enterprise.Common.Enums;
 using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.SharedKernel.Interfaces;
 using Xunit;
@@ -55,6 +56,26 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
 
             // Assert
             Assert.Null(_sut.Network.EndDevices.Find(node => node.Id == endDevice.Id));
+        }
+
+        [Fact]
+        public void JoinedPeersBecomeJoining()
+        {
+            // Arrange
+            _sut.InitializeNewNetwork();
+            var endDevice = _fixture.Create<EndDevice>();
+            var peer = _fixture.Build<EndDevice>()
+                .With(ed => ed.PeerId, endDevice.Id)
+                .With(ed => ed.State, NodeState.Joined)
+                .Create();
+            _sut.AddEndDevice(endDevice);
+            _sut.AddEndDevice(peer);
+
+            // Act
+            _sut.RemoveNode(endDevice.Id);
+
+            // Assert
+            Assert.Equal(NodeState.Joining, peer.State);
         }
 
         /// <summary>

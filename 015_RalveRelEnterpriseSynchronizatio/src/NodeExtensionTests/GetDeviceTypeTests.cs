@@ -34,11 +34,11 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodeExtensionTests
             var result = node.GetDeviceType();
 
             // Verify
-            Assert.Equal(DeviceType.COORDINATOR, result);
+            Assert.Equal(DeviceType.Coordinator, result);
         }
 
         /// <summary>
-        /// An EndDevice maps to DEVICE, not to a separate end-device value.
+        /// An EndDevice maps to EndDevice.
         /// </summary>
         [Fact]
         public void ShouldReturnDeviceType()
@@ -50,7 +50,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodeExtensionTests
             var result = node.GetDeviceType();
 
             // Verify
-            Assert.Equal(DeviceType.DEVICE, result);
+            Assert.Equal(DeviceType.EndDevice, result);
         }
     }
 }

@@ -60,7 +60,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
         }
 
         /// <summary>
-        /// A fresh coordinator prototype starts as Incorrectly until it is mapped onto a real
+        /// A fresh coordinator prototype starts Offline until it is mapped onto a real
         /// modem.
         /// </summary>
         [Fact]
@@ -70,7 +70,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
             var result = _sut.CloneCoordinatorPrototype();
 
             // Verify
-            Assert.Equal(NodeState.Incorrectly, result.State);
+            Assert.Equal(NodeState.Offline, result.State);
         }
     }
 }

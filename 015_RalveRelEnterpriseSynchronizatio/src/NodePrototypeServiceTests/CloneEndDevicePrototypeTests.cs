@@ -65,7 +65,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
         }
 
         /// <summary>
-        /// A fresh end-device prototype also starts as Incorrectly until it is mapped.
+        /// A fresh end-device prototype also starts Offline until it is mapped.
         /// </summary>
         [Fact]
         public void ShouldBeIncorrectlyMapped()
@@ -74,7 +74,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
             var result = _sut.CloneEndDevicePrototype();
 
             // Verify
-            Assert.Equal(NodeState.Incorrectly, result.State);
+            Assert.Equal(NodeState.Offline, result.State);
         }
     }
 }

@@ -127,11 +127,11 @@ namespace RenteDor.CLR.GenericProtocol
 	}
 
 	/// <summary>
-	/// Values are cast to int and must stay in step with the native result codes; OK is zero.
+	/// Values are cast to int and must stay in step with the native result codes; Ok is zero.
 	/// </summary>
 	public enum Result : int
 	{
-		OK = 0,					//! No error
+		Ok = 0,					//! No error
 		Error = 1,				//! Generic error
 		Timeout = 2,			//! Response timeout
 		ErrorPort = 3,			//! Serial port error

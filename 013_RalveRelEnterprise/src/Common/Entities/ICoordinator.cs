@@ -1,0 +1,8 @@
+using System;
+
+namespace RalveRel.Enterprise.Common.Entities;
+
+public interface ICoordinator : INode
+{
+    Boolean IsBroadcasting { get; set; }
+}

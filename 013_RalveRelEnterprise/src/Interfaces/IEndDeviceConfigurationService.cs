@@ -1,0 +1,7 @@
+using RalveRel.Enterprise.Interfaces.Base;
+
+namespace RalveRel.Enterprise.Interfaces;
+
+public interface IEndDeviceConfigurationService : INodeConfigurator
+{
+}
