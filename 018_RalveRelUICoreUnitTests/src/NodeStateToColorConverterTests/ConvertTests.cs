@@ -67,7 +67,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         [Fact]
         public void ConvertingCorrectAndUnsyncState_ShouldReturnOrange()
         {
-            var state = NodeState.CorrectAndUNSycnhronized;
+            var state = NodeState.Configured;
             
             var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
 
@@ -78,7 +78,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         [Fact]
         public void ConvertingCorrectAndSyncState_ShouldReturnGreen()
         {
-            var state = NodeState.CorrectAndSynchronized;
+            var state = NodeState.Online;
             
             var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
 

@@ -13,8 +13,8 @@ using Xunit;
 namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
 {
     /// <summary>
-    /// Tests for GetPeerNames: peer names come from end-device names, so no devices must mean no
-    /// names.
+    /// Tests for GetPeerNames: the coordinator's name comes first, as the end-device editor offers
+    /// the coordinator as a peer, then the end-device names.
     /// </summary>
     public sealed class GetPeerNamesTests : IClassFixture<UserInterfacePopulatorServiceFixture>
     {
@@ -34,15 +34,17 @@ namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
         
         
         [Fact]
-        public void EmptyEndDevices_ShouldReturnEmptyCollection()
+        public void EmptyEndDevices_ShouldReturnCoordinatorOnly()
         {
+            _networkRepo.Setup(n => n.Network.Coordinator)
+                .Returns(new Coordinator { Name = "Coordinator" });
             _networkRepo.Setup(n => n.Network.EndDevices)
                 .Returns(new List<IEndDevice>());
 
             var collection = _sut.GetPeerNames();
 
             collection.Should()
-                .BeEmpty();
+                .Equal("Coordinator");
         }
         
         
@@ -58,15 +60,16 @@ namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
                 endDevices.Add(endDevice);
             }
 
+            var coordinator = _fixture.Create<Coordinator>();
+            _networkRepo.Setup(n => n.Network.Coordinator)
+                .Returns(coordinator);
             _networkRepo.Setup(n => n.Network.EndDevices)
                 .Returns(endDevices);
 
             var collection = _sut.GetPeerNames();
 
-            // BeEquivalentTo ignores order, so this checks that the same set of names comes back,
-            // not their sequence.
             collection.Should()
-                .BeEquivalentTo(endDevices.Select(ed=>ed.Name));
+                .Equal(endDevices.Select(ed=>ed.Name).Prepend(coordinator.Name));
         }
         
     }
