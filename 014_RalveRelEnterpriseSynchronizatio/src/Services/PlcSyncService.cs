@@ -99,6 +99,7 @@ namespace RalveRel.Enterprise.Synchronization.Services
             }
 
             // Each call replaces the client, dropping any mapped node of the previous one.
+            CurrentPort = portName;
             Client = new PlcModemClient()
             {
                 ConnectedDevice = new SemDevice(new(portName))
