@@ -70,7 +70,7 @@ namespace RalveRel.UI.Builders
             _viewModel.PageTitle = TranslationSource.Instance["Synchronization"];
             // Status follows the connection state at build time, e.g. opening the page while
             // connected shows ConnectedModem instead of WoutModem.
-            _viewModel.Status = _viewModel.IsDeviceConnected ? SyncState.ConnectedModem : SyncState.WoutModem;
+            _viewModel.Status = _viewModel.IsDeviceConnected ? SyncState.DeviceConnected : SyncState.DeviceDisconnected;
             return this;
         }
     }

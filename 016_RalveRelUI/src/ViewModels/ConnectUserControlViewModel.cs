@@ -100,19 +100,19 @@ namespace RalveRel.UI.ViewModels
                 
                 switch (value)
                 {
-                    case SyncState.Configured:
+                    case SyncState.DeviceConfigured:
                         // ConfiguredFrom must be set before Status, or the formatted text shows
                         // the old or an empty value.
                         StatusTextResult = string.Format(Language.TranslationSource.Instance[value.ToString()], ConfiguredFrom);
                         break;
                     
-                    case SyncState.ConfiguringModem:
-                    case SyncState.Configuring:
+                    case SyncState.DeviceConnected:
+                    case SyncState.DeviceDisconnected:
                         StatusTextResult = Language.TranslationSource.Instance[value.ToString()];
                         break;
                     
-                    case SyncState.IsMapped:
-                    case SyncState.MappedViaModem:
+                    case SyncState.DeviceMapped:
+                    case SyncState.NodeCreatedAndMapped:
                         // MappedTo must be set before Status for the same reason.
                         StatusTextResult = string.Format(Language.TranslationSource.Instance[value.ToString()], MappedTo);
                         // States not listed here leave the previous status text unchanged.

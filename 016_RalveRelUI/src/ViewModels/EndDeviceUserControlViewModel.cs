@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO.Ports;
 using System.Windows.Input;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Common.Enums;
@@ -58,7 +57,7 @@ namespace RalveRel.UI.ViewModels
 
         public static IEnumerable<string> FlowControlValues => EnumHelper.ValueStringCollection<Handshake>();
         public static IEnumerable<string> ParityValues => EnumHelper.ValueStringCollection<Parity>();
-        public static IEnumerable<string> SerialPortNames => SerialPort.GetPortNames();
+        public static IEnumerable<string> SerialPortNames => System.IO.Ports.SerialPort.GetPortNames();
         public static IEnumerable<string> StopBitsValues => EnumHelper.ValueStringCollection<StopBits>();
 
         public string Address

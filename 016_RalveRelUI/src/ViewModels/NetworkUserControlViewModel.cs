@@ -1,5 +1,4 @@
 using RalveRel.Enterprise.Common.Enums;
-using RalveRel.Enterprise.Common.Models;
 using RalveRel.UI.Core;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Core.Models;

@@ -5,9 +5,11 @@ using Moq;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.UI.Commands.DragDrop;
 using RalveRel.UI.Core.Dto;
+using RalveRel.UI.Core.Models;
 using RalveRel.UI.UnitTests.Fixtures;
 using RalveRel.SharedKernel.Interfaces;
 using System;
+using System.Collections.Generic;
 using Xunit;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Synchronization.Entities;
@@ -54,43 +56,38 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         public void NullNetworkCoordinator_ShouldAddToNetwork()
         {
             ICoordinator coordinator = _fixture.Create<Coordinator>();
-            EndDevice? device = null;
+            var network = new NetworkModel { Coordinator = coordinator, EndDevices = new List<IEndDevice>() };
 
-            // With no current network coordinator, the command is expected to take the path that
-            // calls the repository's end-device-to-coordinator method.
-            _networkRepoMock.Setup(r => r.Network.Coordinator).Returns(device);
+            _networkRepoMock.Setup(r => r.Network).Returns(network);
             // The callback mimics the repository by mapping the dropped coordinator to an end
             // device and appending it, so the assertion sees the effect of the call.
-            _networkRepoMock.Setup(r => r.EndDeviceToCoordinator(device, coordinator))
+            _networkRepoMock.Setup(r => r.ChangeCoordinatorToEndDevice())
                 .Callback(() =>
                 {
-                    EndDevice endDevice = _mapper.Map<EndDevice>(coordinator);
-                    _networkRepoMock.Object.Network.EndDevices.Add(endDevice);
+                    network.EndDevices.Add(_mapper.Map<EndDevice>(coordinator));
+                    network.Coordinator = null;
                 });
+            _nodeAttribtueServiceMock.Setup(s => s.NextAddressInNetwork()).Returns(42);
 
-            _sut.Execute(coordinator);
-            _networkRepoMock.Object.Network.EndDevices.Should().Contain(endDevice => endDevice.Id == coordinator.Id);
+            _sut.Execute(new ModemName { Id = coordinator.Id, Name = coordinator.Name });
+            network.EndDevices.Should().Contain(endDevice => endDevice.Id == coordinator.Id && endDevice.Address == 42);
         }
 
         [Fact]
         public void NetworkCoordinatorNotNull_ShouldNotAddToNetwork()
         {
             ICoordinator coordinator = _fixture.Create<Coordinator>();
-            EndDevice? device = _fixture.Create<EndDevice>();
+            var network = new NetworkModel { Coordinator = coordinator, EndDevices = new List<IEndDevice> { _fixture.Create<EndDevice>() } };
+            var modem = new ModemName { Id = coordinator.Id, Name = coordinator.Name };
 
-            // With a current coordinator set, the command is expected to call the
-            // coordinator-to-end-device method.
-            _networkRepoMock.Setup(r => r.Network.Coordinator).Returns(device);
-            _networkRepoMock.Setup(r => r.CoordinatorToEndDevice(coordinator))
-                .Callback(() =>
-                {
-                    EndDevice endDevice = _mapper.Map<EndDevice>(coordinator);
-                    _networkRepoMock.Object.Network.EndDevices.Add(endDevice);
-                });
+            // An end device already holds the coordinator's name, so the coordinator is renamed
+            // before it joins the end devices.
+            _networkRepoMock.Setup(r => r.Network).Returns(network);
+            _networkRepoMock.Setup(r => r.IsEndDevicePropertyCollision(It.IsAny<Predicate<IEndDevice>>(), coordinator.Id)).Returns(true);
+            _nodeAttribtueServiceMock.Setup(s => s.NextNameInNetwork("NewEndDevice")).Returns("NewEndDevice3");
 
-            _sut.Execute(coordinator);
-            // A count of zero shows the set-up callback never ran.
-            _networkRepoMock.Object.Network.EndDevices.Count.Should().Be(0);
+            _sut.Execute(modem);
+            (modem.Name, coordinator.Name).Should().Be(("NewEndDevice3", "NewEndDevice3"));
         }
     }
 }

@@ -57,7 +57,7 @@ namespace RalveRel.UI.Commands.Connection
                 // throw.
                 connectedEndDevice.State = Enterprise.Common.Enums.NodeState.NewCreated;
                 vm.MappedTo = connectedEndDevice.Name;
-                vm.Status = SyncState.MappedToNode;
+                vm.Status = SyncState.NodeCreatedAndMapped;
             }
             catch (RepositoryException ex)
             {

@@ -73,7 +73,7 @@ namespace RalveRel.UI.Commands.Connection
                 vm.MappedTo = destination.Name;
                 // This status differs from the one CreateAndMapNewNode sets, so the view can tell
                 // an existing node apart from a newly created one.
-                vm.Status = SyncState.MappedToModemClient;
+                vm.Status = SyncState.DeviceMapped;
             }
             catch (RepositoryException ex)
             {

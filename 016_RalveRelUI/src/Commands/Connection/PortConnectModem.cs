@@ -54,7 +54,7 @@ namespace RalveRel.UI.Commands.Connection
                     {
                         if(_syncService.TryConnect(vm.SelectedSerialPortName)) // successful connection
                         {
-                            vm.Status = SyncState.ConnectedModem;
+                            vm.Status = SyncState.DeviceConnected;
                             vm.IsDeviceConnected = true;
                             // Device information is synced only after a successful connect and
                             // after the flags are set; a failed TryConnect leaves the view-model
@@ -73,7 +73,7 @@ namespace RalveRel.UI.Commands.Connection
                     }
                     if (_syncService.TryConnect(vm.SelectedSerialPortName)) // successful connection
                     {
-                        vm.Status = SyncState.ConnectedModem;
+                        vm.Status = SyncState.DeviceConnected;
                         vm.IsDeviceConnected = true;
                         _syncService.SyncDeviceInformation();
                     }

@@ -56,7 +56,7 @@ namespace RalveRel.UI.Commands.Connection
             vm.SelectedModemToMapTo = null;
             vm.SelectedSerialPortName = null;
             // The status goes back to the same value the builder sets when no modem is connected.
-            vm.Status = SyncState.WoutModem;
+            vm.Status = SyncState.DeviceDisconnected;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace RalveRel.UI.Commands.Connection
                 // The state and view-model change only after the write did not throw.
                 source.State = Enterprise.Common.Enums.NodeState.NewCreated;
                 vm.ConfiguredFrom = source.Name;
-                vm.Status = SyncState.ConfiguredModem;
+                vm.Status = SyncState.DeviceConfigured;
             }
             catch (RepositoryException ex)
             {
