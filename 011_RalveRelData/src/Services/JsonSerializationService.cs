@@ -52,9 +52,15 @@ namespace RalveRel.Data.Services
         /// </summary>
         public void SaveNetwork(string filePath)
         {
-            // This swaps the repository network's coordinator and end devices for Json* copies in
-            // place.
-            INetwork network = MapNetworkBetweenLayers<JsonCoordinator, JsonEndDevice, JsonModemInfo, JsonPortSettings>(_networkRepository.Network);
+            // A copy of the network is mapped to Json* nodes, so the repository keeps its own nodes.
+            INetwork source = _networkRepository.Network;
+            INetwork network = MapNetworkBetweenLayers<JsonCoordinator, JsonEndDevice, JsonModemInfo, JsonPortSettings>(new JsonNetwork
+            {
+                Coordinator = source.Coordinator,
+                Description = source.Description,
+                EndDevices = source.EndDevices,
+                PanId = source.PanId
+            });
             File.WriteAllText(filePath, JsonConvert.SerializeObject(network, new JsonSerializerSettings
             {
                 ContractResolver = _contractResolver,

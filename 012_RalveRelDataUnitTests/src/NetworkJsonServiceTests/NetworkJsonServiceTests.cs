@@ -38,7 +38,10 @@ namespace RalveRel.Data.UnitTests.NetworkJsonServiceTests
             _networkRepository.Network = expected;
             var filePath = Path.Combine(Path.GetTempPath(), fileName);
 
+            var coordinator = expected.Coordinator;
             _sut.SaveNetwork(filePath);
+            // Saving leaves the repository's own nodes in place.
+            Assert.Same(coordinator, _networkRepository.Network.Coordinator);
             _networkRepository.DeleteNetwork();
             _sut.LoadNetwork(File.ReadAllText(filePath));
 

@@ -56,14 +56,14 @@ namespace RalveRel.UI.Builders
         public CoordinatorUserControlViewModel GetResult() => _viewModel;
         public IViewModelBuilder<CoordinatorUserControlViewModel> SetUpProps()
         {
-            // Mapping runs first; the list values and selections below then overwrite BaudRate and
-            // DataBits with the first offered value, replacing the mapped ones.
+            // Mapping runs first; the stored BaudRate and DataBits are kept, and only a node never
+            // set up, whose value is "0", starts at the first offered value.
             _mapper.Map(_networkRepository.Network.Coordinator, _viewModel);
             _viewModel.BaudRateValues = _uiPopulator.GetBaudRateValues();
             // An empty list makes FirstOrDefault return null for the selection.
-            _viewModel.BaudRate = _viewModel.BaudRateValues.FirstOrDefault();
+            _viewModel.BaudRate = _viewModel.BaudRate == "0" ? _viewModel.BaudRateValues.FirstOrDefault() : _viewModel.BaudRate;
             _viewModel.DataBitsValues = _uiPopulator.GetDataBitsValues();
-            _viewModel.DataBits = _viewModel.DataBitsValues.FirstOrDefault(); 
+            _viewModel.DataBits = _viewModel.DataBits == "0" ? _viewModel.DataBitsValues.FirstOrDefault() : _viewModel.DataBits;
             // ModemInfo comes from the mapping above; if it were null, this line would throw.
             _viewModel.SerialNumber = _viewModel.ModemInfo.SerialNumber;
             // The translated title text takes the coordinator name as its {0} argument.

@@ -74,11 +74,11 @@ namespace RalveRel.UI.Builders
             // The device's own name is left out so it cannot pick itself as a peer.
             _viewModel.Peers = _uiPopulator.GetPeerNames().Where(ed => ed != _viewModel.Name);
             _viewModel.BaudRateValues = _uiPopulator.GetBaudRateValues();
-            // Starts at the first offered value, not the device's stored rate; null if the list is
-            // empty.
-            _viewModel.BaudRate = _viewModel.BaudRateValues.FirstOrDefault();
+            // The device's stored rate is kept; a device never set up ("0") starts at the first
+            // offered value, null if the list is empty.
+            _viewModel.BaudRate = _viewModel.BaudRate == "0" ? _viewModel.BaudRateValues.FirstOrDefault() : _viewModel.BaudRate;
             _viewModel.DataBitsValues = _uiPopulator.GetDataBitsValues();
-            _viewModel.DataBits = _viewModel.DataBitsValues.FirstOrDefault();
+            _viewModel.DataBits = _viewModel.DataBits == "0" ? _viewModel.DataBitsValues.FirstOrDefault() : _viewModel.DataBits;
 
             // In unicast mode the stored peer is looked up by id; if it is not found the selection
             // becomes null.

@@ -315,6 +315,9 @@ namespace RalveRel.UI.ViewModels
                         _errorsViewModel.AddError(prop, key, TranslationSource.Instance[key]);
                     }
                 }
+                // The address messages name the node they collide with, so the address is
+                // validated again to rebuild them in the new language with that name filled in.
+                Address = _address;
             }
 
             // Unlike the coordinator, the title uses this view model's current, possibly unsaved,

@@ -9,8 +9,12 @@ using RalveRel.UI.Commands;
 using RalveRel.UI.Commands.Connection;
 using RalveRel.UI.Commands.DragDrop;
 using RalveRel.UI.Commands.Edit;
+using RalveRel.UI.Commands.ModemInfo;
+using RalveRel.UI.Commands.ModemSummary;
 using RalveRel.UI.Commands.Navigation;
 using RalveRel.UI.Commands.NetworkMaintenance;
+using RalveRel.UI.Builders;
+using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Extensions;
 using RalveRel.UI.ViewModels;
@@ -20,8 +24,9 @@ using Xunit;
 namespace RalveRel.UI.UnitTests.ServiceCollectionExtensionsTests
 {
     /// <summary>
-    /// The program's container, registered as App registers it, less the view-model builders and the
-    /// window: their registrations name view models that hold WPF types, which Linux lacks.
+    /// The program's container, registered as App registers it, less the window and the builders of
+    /// the main window and network page: their types hold WPF types, which Linux lacks, so the other
+    /// builders are registered here as AddViewModelBuilders registers them.
     /// </summary>
     public sealed class ContainerTests
     {
@@ -29,12 +34,17 @@ namespace RalveRel.UI.UnitTests.ServiceCollectionExtensionsTests
         {
             var services = new ServiceCollection();
             services.AddBusinessServices().AddAutoMapper().AddLanguageSettings();
-            services.AddCommands().AddViewModels();
+            services.AddCommands().AddViewModels()
+                .AddTransient<IViewModelBuilder<ProgramInformationUserControlViewModel>, ProgramInformationViewModelBuilder>()
+                .AddTransient<IViewModelBuilder<ModemsSummaryUserControlViewModel>, ModemsSummaryViewModelBuilder>()
+                .AddTransient<IEndDeviceModelBuilder<EndDeviceUserControlViewModel>, EndDeviceViewModelBuilder>()
+                .AddTransient<IViewModelBuilder<CoordinatorUserControlViewModel>, CoordinatorViewModelBuilder>()
+                .AddTransient<IViewModelBuilder<ConnectUserControlViewModel>, ConnectViewModelBuilder>();
             return services.BuildServiceProvider();
         }
 
         /// <summary>
-        /// The services and commands that the pages use and that need no view-model builder.
+        /// The services and commands that the pages use, but those of the main window and network page.
         /// </summary>
         [Theory]
         [InlineData(typeof(INetworkRepository))]
@@ -52,6 +62,13 @@ namespace RalveRel.UI.UnitTests.ServiceCollectionExtensionsTests
         [InlineData(typeof(CoordinatorDragDrop))]
         [InlineData(typeof(EndDeviceDragDrop))]
         [InlineData(typeof(CoordinatorEditCancel))]
+        [InlineData(typeof(CoordinatorInfoClick))]
+        [InlineData(typeof(CoordinatorInfoOnDoubleClick))]
+        [InlineData(typeof(EndDeviceInfoClick))]
+        [InlineData(typeof(EndDeviceInfoOnDoubleClick))]
+        [InlineData(typeof(LoadModemSummaryViewCommand))]
+        [InlineData(typeof(ShowConnectionInterfaceCommand))]
+        [InlineData(typeof(ShowInformationCommand))]
         [InlineData(typeof(CoordinatorEditSave))]
         [InlineData(typeof(EndDeviceEditCancel))]
         [InlineData(typeof(EndDeviceEditSave))]

@@ -73,9 +73,11 @@ namespace RalveRel.UI.Commands.StartPage
                 }
                 catch (Exception ex)
                 {
-                    // Read or parse errors are shown to the user and swallowed. The ex.ToString()
-                    // text becomes the caption, so the box title holds the full stack trace.
+                    // Read or parse errors are shown to the user, and the current view stays. The
+                    // ex.ToString() text becomes the caption, so the box title holds the full stack
+                    // trace.
                     MessageBox.Show(ex.Message, ex.ToString());
+                    return;
                 }
             }
             else
@@ -83,8 +85,6 @@ namespace RalveRel.UI.Commands.StartPage
                 return;
             }
 
-            // Runs after a failed load as well, so the view is rebuilt from whatever network the
-            // repository still holds.
             var viewModel = _networkVmBuilder.SetUpProps().AssignCommands().GetResult();
             DynamicContentChangeEvents.OnDynamicChange(new ChangeViewEventArgs(new NetworkViewUserControl(viewModel),
                 viewModel.PageTitle));
