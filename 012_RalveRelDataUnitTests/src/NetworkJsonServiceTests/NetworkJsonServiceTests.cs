@@ -44,6 +44,7 @@ namespace RalveRel.Data.UnitTests.NetworkJsonServiceTests
             Assert.Same(coordinator, _networkRepository.Network.Coordinator);
             _networkRepository.DeleteNetwork();
             _sut.LoadNetwork(File.ReadAllText(filePath));
+            File.Delete(filePath);
 
             // The loaded network is a new object, compared by structure with the saved one.
             _networkRepository.Network.Should().NotBeSameAs(expected).And.BeEquivalentTo(expected);
