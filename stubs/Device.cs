@@ -27,7 +27,7 @@ namespace RenteDor.CLR.MT_PLC_SEM1
         /// <summary>What one modem keeps across connections.</summary>
         internal sealed class Modem
         {
-            internal readonly string SerialNumber = RandomNumberGenerator.GetHexString(32);
+            internal readonly string SerialNumber = RandomNumberGenerator.GetHexString(24);
             internal AutoConfig Configuration = new();
             internal ushort ConfigurationVersion;
             internal byte[] PreSharedKey = Array.Empty<byte>();

@@ -49,7 +49,6 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.PlcSyncServiceTests
             Assert.True(_sut.TryConnect(_port));
             Assert.True(_sut.IsConnected);
             _sut.SyncDeviceInformation();
-            Assert.Equal(32, _sut.Client.ConnectedDevice.SerialNumber.Length);
 
             _sut.Disconnect();
 

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using RalveRel.Enterprise.Common.Enums;
+using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Core.Builders;
@@ -91,6 +92,21 @@ namespace RalveRel.UI.UnitTests.PageTests
             vm.SaveEdit.Execute(vm);
             Assert.Equal(((ushort?)7, "Renamed", 57600, 8, NodeState.Configured),
                 (_endDevice.Address, _endDevice.Name, _endDevice.PortSettings.BaudRate, _endDevice.PortSettings.DataBits, _endDevice.State));
+        }
+
+        [Fact]
+        public void NodeReadFromModemShouldOpenInItsEditorAndSave()
+        {
+            // As PortConnectModem and MapConnectModem do; those commands load WPF's MessageBox.
+            var sync = _provider.GetRequiredService<ISyncService>();
+            Assert.True(sync.TryConnect("COM-PageJobs"));
+            sync.SyncDeviceInformation();
+            sync.RegisterMappedNode(_endDevice).MapDeviceToNode();
+            var vm = _provider.GetRequiredService<IEndDeviceModelBuilder<EndDeviceUserControlViewModel>>()
+                .AddBuildingInformation(_endDevice).AssignCommands().SetUpProps().GetResult();
+
+            Assert.False(vm.HasErrors);
+            Assert.True(vm.SaveEdit.CanExecute(vm));
         }
 
         [Fact]
