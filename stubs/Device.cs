@@ -1,6 +1,6 @@
 // Stand-in for the modem maker's device library (RenteDor.CLR.MT_PLC_SEM1): a simulated PLC
-// modem. What is written to it is kept in memory per port name, so a later connection to the same
-// port reads it back; commands sent while it is not connected answer a port error.
+// modem kept in memory per port name. Of what is written to it, a later connection to the same
+// port reads back the auto-configuration; commands sent while it is not connected answer a port error.
 using RenteDor.CLR.GenericProtocol;
 using RenteDor.CLR.SerialProtocol;
 using System;
