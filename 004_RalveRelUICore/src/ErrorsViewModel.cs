@@ -46,8 +46,7 @@ namespace RalveRel.UI.Core
         }
 
         /// <summary>
-        /// Does not raise ErrorsChanged, so bound views keep the old error state until something
-        /// else signals.
+        /// Raises ErrorsChanged when the property had errors, so bound views drop them.
         /// </summary>
         public void CleanErrors(string propertyName)
         { 
@@ -56,7 +55,10 @@ namespace RalveRel.UI.Core
                 return;
             }
          
-            _propertyErrors.Remove(propertyName);
+            if (_propertyErrors.Remove(propertyName))
+            {
+                OnErrorsChanged(propertyName);
+            }
         }
 
         public IEnumerable GetErrors(string propertyName)

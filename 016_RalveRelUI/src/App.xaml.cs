@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows;
 using Microsoft.Extensions.DependencyInjection;
 using RalveRel.Data.Exceptions;
@@ -24,7 +25,10 @@ namespace RalveRel.UI
             DependencyInjectionSetup();
         }
 
-        protected override void OnExit(ExitEventArgs e)
+        /// <summary>
+        /// Asked while the main window closes, so Cancel or a failed save can keep it open.
+        /// </summary>
+        private void OnMainWindowClosing(object? sender, CancelEventArgs e)
         {
             var networkRepository = _serviceProvider.GetService<INetworkRepository>();
             
@@ -41,26 +45,29 @@ namespace RalveRel.UI
                 MessageBoxButton.YesNoCancel,
                 MessageBoxImage.Warning);
 
-            // Cancel falls through with no branch, and the application still exits without saving.
+            // Cancel keeps the window open, and so does a save that failed, so it can be tried again.
             switch (result)
             {
                 case MessageBoxResult.Yes:
                     try
                     {
-                        _serviceProvider
-                            .GetService<JsonExportCommand>()!
-                            .Execute(null);
+                        var jsonExport = _serviceProvider.GetService<JsonExportCommand>()!;
+                        jsonExport.Execute(null);
+                        e.Cancel = jsonExport.SaveFailed;
                     }
-                    catch (RepositoryException)
+                    catch (RepositoryException ex)
                     {
-                        // If the export fails with a repository error, the exit goes on without a
-                        // retry or a second prompt.
-                        return;
+                        MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                        e.Cancel = true;
                     }
 
                     break;
                 
                 case MessageBoxResult.No:
+                    break;
+
+                default:
+                    e.Cancel = true;
                     break;
             }
         }
@@ -100,7 +107,8 @@ namespace RalveRel.UI
             // The window is resolved from the container so its view model builder is injected
             // rather than created here.
             var window = _serviceProvider.GetService<MainWindow>();
-            window!.Show();
+            window!.Closing += OnMainWindowClosing;
+            window.Show();
         }
     }
 }

@@ -44,10 +44,9 @@ namespace RalveRel.UI.Core.Dto
         }
 
         /// <summary>
-        /// Hash uses State, which equality ignores, so equal items with different states hash
-        /// differently.
+        /// Hash uses Id and Name, as equality does, so equal items hash alike whatever their state.
         /// </summary>
-        public override int GetHashCode() => Name.GetHashCode() + State.GetHashCode();
+        public override int GetHashCode() => Name.GetHashCode() + Id.GetHashCode();
         public override bool Equals(object obj) => Equals(obj as ModemName);
         public bool Equals(ModemName other) => other is not null && this.Id == other.Id && this.Name.Equals(other.Name, StringComparison.InvariantCulture);
         public ModemName Clone() => (ModemName)MemberwiseClone();

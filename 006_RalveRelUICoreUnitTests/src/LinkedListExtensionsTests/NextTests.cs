@@ -54,12 +54,12 @@ namespace RalveRel.UI.Core.UnitTests.LinkedListExtensionsTests
             {
                 list.AddLast(default(int));
             }
-            // node sits second to last, so its successor is the default node added after it, found
-            // through plain LinkedListNode.Next.
+            // node sits second to last, so its successor is the default node added after it, the
+            // list's last node.
             list.AddAfter(list.Last, node);
             list.AddLast(default(int));
 
-            Assert.Same(list.First.Next, node.Next());
+            Assert.Same(list.Last, node.Next());
         }
     }
 }

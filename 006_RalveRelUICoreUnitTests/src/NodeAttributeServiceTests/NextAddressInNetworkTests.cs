@@ -41,8 +41,8 @@ namespace RalveRel.UI.Core.UnitTests.NodeAttributeServiceTests
         [AutoData]
         public void ShouldReturnDifferentAddressThanOthers(int count)
         {
-            // Two nodes plus count more take addresses up to count + 2, so the expected next
-            // address equals that total.
+            // Two nodes plus count more take addresses up to count + 2, so the next free address
+            // is one above that total.
             var networkMock = Utils
                 .CreateNetworkMock()
                 .WithANode()
@@ -54,7 +54,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeAttributeServiceTests
                 .SetupNetworkRepositoryWith(networkMock)
                 .Sut;
 
-            Assert.Equal(count + 2, sut.NextAddressInNetwork());
+            Assert.Equal(count + 3, sut.NextAddressInNetwork());
         }
     }
 }

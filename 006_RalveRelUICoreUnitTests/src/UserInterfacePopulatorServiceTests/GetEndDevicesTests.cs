@@ -53,7 +53,8 @@ namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
         public void CountCheck_EndDeviceInfo(int count)
         {
             var networkMock = Utils
-                .CreateNetworkMock(b => b.WithANode().WithANode())
+                .CreateNetworkMock()
+                .WithRangeOfNodes(count)
                 .GetMock();
 
             var sut = new UserInterfacePopulatorServiceFixture()
@@ -62,8 +63,8 @@ namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
 
             var result = sut.GetEndDevices();
 
-            // The precision argument of 0 rounds both values to whole numbers before comparing.
-            Assert.Equal(30 + count, result.Single().SopCounter, 0);
+            // Each of the count nodes comes back as one end device.
+            Assert.Equal(count, result.Count());
         }
     }
 }

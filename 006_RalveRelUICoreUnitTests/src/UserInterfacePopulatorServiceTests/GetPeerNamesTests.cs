@@ -46,16 +46,8 @@ namespace RalveRel.UI.Core.UnitTests.UserInterfacePopulatorServiceTests
 
             var result = sut.GetPeerNames();
 
-            // The coordinator name is expected to be absent once more than nine nodes are added,
-            // and present for nine or fewer.
-            if (count > 9)
-            {
-                Assert.DoesNotContain(Constants.COORDINATOR_NAME, result);
-            }
-            else
-            {
-                Assert.Contains(Constants.COORDINATOR_NAME, result);
-            }
+            // The coordinator is always in the network, so its name is always a peer name.
+            Assert.Contains(Constants.COORDINATOR_NAME, result);
 
             // Every returned name must contain the base node name, ignoring case.
             Assert.All(result, item => Assert.Contains(Constants.NODE_BASE_NAME, item, StringComparison.InvariantCultureIgnoreCase));

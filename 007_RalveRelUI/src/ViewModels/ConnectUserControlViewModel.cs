@@ -104,7 +104,7 @@ public class ConnectUserControlViewModel : ViewModelBase
             { "CreateAndMap", CultureResources.GetValue("CreateAndMap") },
             { "Success", CultureResources.GetValue("Success") },
             { "Failure", CultureResources.GetValue("Failure") },
-            { "Coordinator", CultureResources.GetValue("CoordinatorWindowSerialPicker") },
+            { "Coordinator", CultureResources.GetValue("Coordinator") },
             { "EndDevice", CultureResources.GetValue("EndDevice") }
 
         };

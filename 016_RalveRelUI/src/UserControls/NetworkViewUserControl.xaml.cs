@@ -18,11 +18,12 @@ namespace RalveRel.UI.UserControls
             DataContext = vm;
         }
         /// <summary>
-        /// Marks the drag as a copy on entry so the target accepts the drop.
+        /// Marks the drag as a move on entry, the effect the rows start it with, so the target
+        /// accepts the drop.
         /// </summary>
         private void ScrollViewer_PreviewDragEnter(object sender, DragEventArgs e)
         {
-            e.Effects = DragDropEffects.Copy;
+            e.Effects = DragDropEffects.Move;
         }
 
         private void ScrollViewer_PreviewDragOver(object sender, DragEventArgs e)

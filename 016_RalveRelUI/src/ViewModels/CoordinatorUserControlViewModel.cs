@@ -42,6 +42,7 @@ namespace RalveRel.UI.ViewModels
             nameof(DataBits),
             nameof(Address),
             nameof(CheckTime),
+            nameof(Name),
             nameof(PreSharedKey),
             nameof(SerialNumber)
         };

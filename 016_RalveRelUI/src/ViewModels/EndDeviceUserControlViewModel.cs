@@ -42,6 +42,7 @@ namespace RalveRel.UI.ViewModels
             nameof(DataBits),
             nameof(Address),
             nameof(CheckTime),
+            nameof(Name),
             nameof(PreSharedKey),
             nameof(SerialNumber)
         };
@@ -68,9 +69,9 @@ namespace RalveRel.UI.ViewModels
                 _address = value;
                 _errorsViewModel.CleanErrors(nameof(Address));
 
-                // When parsing fails, address stays 0, so the collision check below then looks for
-                // address 0.
-                if (!ushort.TryParse(value, out var address))
+                // When parsing fails, address stays 0, so the collision check below is skipped.
+                var isNumber = ushort.TryParse(value, out var address);
+                if (!isNumber)
                 {
                     _errorsViewModel.AddError(nameof(Address), "UShortConstraint", TranslationSource.Instance["UShortConstraint"]);
                 }
@@ -78,10 +79,9 @@ namespace RalveRel.UI.ViewModels
                 var predicate = new Predicate<IEndDevice>(ed => ed.Address == address);
                 // Id must parse as an int; it identifies the device so it is not counted as
                 // colliding with itself.
-                if (_networkRepository.IsEndDevicePropertyCollision(predicate, int.Parse(Id)))
+                if (isNumber && _networkRepository.IsEndDevicePropertyCollision(predicate, int.Parse(Id)))
                 {
-                    // This parse succeeds only when the value is a valid ushort; a collision found
-                    // after a failed parse makes it throw.
+                    // Reached only when the value is a valid ushort, so this parse succeeds.
                     var parsedAddress = ushort.Parse(Address); // We need result as ushort for predicate.
                     var addressPredicate = new Predicate<INode>(n => n.Address == parsedAddress);
                     

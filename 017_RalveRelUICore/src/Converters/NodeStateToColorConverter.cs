@@ -24,10 +24,9 @@ namespace RalveRel.UI.Core.Converters
 
             if (value is NodeState ns)
             {
-                // The parameter is parsed with the current thread culture, not the binding
-                // culture, so "0.5" may fail where the decimal separator is a comma, and the
-                // binding then gets DoNothing.
-                if (double.TryParse(parameter.ToString(), out double optacityParam))
+                // The parameter is parsed with the invariant culture, so "0.5" reads the same
+                // whatever the system's decimal separator.
+                if (double.TryParse(parameter.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double optacityParam))
                 {
                     return ns switch
                     {

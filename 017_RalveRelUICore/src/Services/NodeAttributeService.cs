@@ -2,6 +2,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 
@@ -56,14 +57,14 @@ namespace RalveRel.UI.Core.Services
         }
 
         /// <summary>
-        /// Proposes base followed by one more than the highest numeric suffix among names starting
-        /// with base, e.g. "Node7" gives "Node8". With no match the suffix is 0.
+        /// Proposes base followed by one more than the highest numeric suffix among names made of
+        /// base and a number, e.g. "Node7" gives "Node8". With no match the suffix is 0.
         /// </summary>
         public string NextNameInNetwork(string @base)
         {
             var nodes = _networkRepository.GetAllNodes().Select(node => node.Name);
 
-            var similars = nodes.Where(mn => mn.StartsWith(@base));
+            var similars = nodes.Where(mn => mn.StartsWith(@base) && int.TryParse(mn[@base.Length..], NumberStyles.None, CultureInfo.InvariantCulture, out _));
             var orderedByName = similars.OrderBy(mn => mn, new Comparers.NameComparer());
 
             var last = orderedByName.LastOrDefault();
@@ -72,7 +73,7 @@ namespace RalveRel.UI.Core.Services
                 return @base + "0";
             }
 
-            // The text after base must parse as an integer, otherwise int.Parse throws.
+            // Only names whose text after base is a number were kept, so int.Parse succeeds.
             var lastParts = last.Split(@base);
 
             return string.Format("{0}{1}", @base, int.Parse(lastParts[1]) + 1);

@@ -61,9 +61,8 @@ namespace RalveRel.UI.Core.UnitTests.LinkedListExtensionsTests
             LinkedListNode<int> node)
         {
 
-            // Keeps randomIndex at least as large as count, which decides whether the loop ever
-            // reaches the insertion point.
-            if (count > randomIndex)
+            // Keeps randomIndex below count, so the loop reaches the insertion point.
+            if (randomIndex > count)
             {
                 // ReSharper disable once SwapViaDeconstruction
                 var temp    = randomIndex;
@@ -88,8 +87,7 @@ namespace RalveRel.UI.Core.UnitTests.LinkedListExtensionsTests
             }
 
             var next = node.Next();
-            // If randomIndex is never reached, node is never added and nextOfNode stays null, so
-            // this test covers both outcomes.
+            // Node is inserted before the created node at randomIndex, which is its successor.
             next.Should().BeEquivalentTo(nextOfNode);
         }
     }

@@ -44,5 +44,15 @@ namespace RalveRel.UI.Core.UnitTests.NodeAttributeServiceTests
             Assert.Matches(new Regex("^[0-9A-F]{32}$"), key);
             Assert.DoesNotContain(_networkRepository.GetAllNodes(), node => node.PreSharedKey == key);
         }
+
+        [Fact]
+        public void NamesWithoutNumber_ShouldNotCount()
+        {
+            _networkRepository.Network.Coordinator = new Coordinator { Id = 1, Name = "Node" };
+            _networkRepository.AddEndDevice(new EndDevice { Id = 2, Name = "NodeA" });
+            _networkRepository.AddEndDevice(new EndDevice { Id = 3, Name = "Node4" });
+
+            Assert.Equal("Node5", _sut.NextNameInNetwork("Node"));
+        }
     }
 }

@@ -17,8 +17,7 @@ using RalveRel.Enterprise.Synchronization.Entities;
 namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
 {
     /// <summary>
-    /// The fixture's mocks are shared across these tests, so setups made in one test can still be
-    /// present in another.
+    /// The fixture's mocks are shared across these tests, so each test resets their setups first.
     /// </summary>
     public class ExecuteTests : IClassFixture<DragDropFixture>
     {
@@ -32,6 +31,8 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         {
             (_fixture, _mapper, _networkRepoMock, _nodeAttribtueServiceMock) = 
                 (fixture.AutoFixture, fixture.Mapper, fixture.NetworkRepoMock, fixture.NodeAttributeServiceMock);
+            _networkRepoMock.Reset();
+            _nodeAttribtueServiceMock.Reset();
 
             _sut = new CoordinatorDragDrop(_networkRepoMock.Object, _nodeAttribtueServiceMock.Object);
         }

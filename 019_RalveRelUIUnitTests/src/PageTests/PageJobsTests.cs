@@ -59,6 +59,9 @@ namespace RalveRel.UI.UnitTests.PageTests
 
             vm.Name = string.Empty;
             Assert.False(vm.SaveEdit.CanExecute(vm));
+            TranslationSource.Instance.CurrentCulture = new CultureInfo("cs-CZ");
+            vm.CultureChanged();
+            Assert.Equal("Hodnota je povinná.", vm.GetErrors(nameof(vm.Name)).Cast<string>().Single());
             vm.CancelEdit.Execute(vm);
             Assert.Equal("Coordinator", vm.Name);
 
@@ -78,13 +81,25 @@ namespace RalveRel.UI.UnitTests.PageTests
             Assert.Equal(("57600", "7"), (vm.BaudRate, vm.DataBits));
 
             vm.Address = "5";
+            vm.Name = string.Empty;
             Assert.False(vm.SaveEdit.CanExecute(vm));
             // After a language switch the message still names the node that holds the address.
             TranslationSource.Instance.CurrentCulture = new CultureInfo("cs-CZ");
             vm.CultureChanged();
             Assert.Equal("Adresu již používá Other.", vm.GetErrors(nameof(vm.Address)).Cast<string>().Single());
+            Assert.Equal("Hodnota je povinná.", vm.GetErrors(nameof(vm.Name)).Cast<string>().Single());
             vm.CancelEdit.Execute(vm);
             Assert.Equal("6", vm.Address);
+
+            // A value that is not a number is refused, even while another end device has address 0.
+            _provider.GetRequiredService<INetworkRepository>().Network.EndDevices[0].Address = 0;
+            vm.Address = "x";
+            Assert.Equal(new[] { "Zadejte celé číslo od 0 do 65535." }, vm.GetErrors(nameof(vm.Address)).Cast<string>());
+            // A peer that no node holds stops the save before anything is stored.
+            (vm.Address, vm.Name, vm.IsUnicasting, vm.SelectedPeer) = ("7", "Unsaved", true, "Nobody");
+            vm.SaveEdit.Execute(vm);
+            Assert.Equal(("Sensor", NodeState.Offline), (_endDevice.Name, _endDevice.State));
+            vm.IsUnicasting = false;
 
             vm.Address = "7";
             vm.Name = "Renamed";

@@ -59,15 +59,16 @@ namespace RalveRel.UI.Commands.Edit
                 return;
             }
             var endDevice = (IEndDevice)node;
-            // Mapping happens before the peer lookup, so if the selected peer is not found, the
-            // edited fields are already stored but PeerId and State keep their old values.
+            // The peer is looked up before mapping, so a selected peer that is not found stops the
+            // save with the stored node untouched.
+            INode peerNode = null;
+            if (vm.IsUnicasting && !_networkRepository.TryFindNode(n => n.Name == vm.SelectedPeer, out peerNode))
+            {
+                return;
+            }
             _mapper.Map(vm, endDevice);
             if (vm.IsUnicasting)
             {
-                if (!_networkRepository.TryFindNode(n => n.Name == vm.SelectedPeer, out INode peerNode))
-                {
-                    return;
-                }
                 endDevice.PeerId = peerNode.Id;
             }
             // The view-model and the entity are marked Configured together, only after every step

@@ -32,6 +32,11 @@ namespace RalveRel.UI.Commands.Navigation
             remove => CommandManager.RequerySuggested -= value;
         }
 
+        /// <summary>
+        /// True when the last Execute chose a file but could not write it.
+        /// </summary>
+        public bool SaveFailed { get; private set; }
+
         public bool CanExecute(object _)
         {
             return !_networkRepository.IsNetworkEmpty();
@@ -39,6 +44,7 @@ namespace RalveRel.UI.Commands.Navigation
 
         public void Execute(object _)
         {
+            SaveFailed = false;
             var saveFileDialog = new SaveFileDialog
             {
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
@@ -58,7 +64,9 @@ namespace RalveRel.UI.Commands.Navigation
                     // exception from SaveNetwork of these kinds reaches the caller.
                     try
                     {
+                        SaveFailed = true;
                         _networkJsonService.SaveNetwork(saveFileDialog.FileName);
+                        SaveFailed = false;
                     }
                     
                     catch (RepositoryException ex)
