@@ -1,7 +1,10 @@
 using AutoFixture;
+using AutoFixture.Kernel;
 using Moq;
 using RalveRel.Data.NetworkRepository;
+using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.SharedKernel.Interfaces;
 
 namespace RalveRel.Data.UnitTests.Fixtures
@@ -26,6 +29,12 @@ namespace RalveRel.Data.UnitTests.Fixtures
             // must be assigned before Serialize or Deserialize is called.
             NetworkJsonSerializationService jsonSerializationService = new NetworkJsonSerializationService() { NetworkRepository = NetworkRepository.Object };
             this.Sut = jsonSerializationService;
+            // AutoFixture cannot create interfaces, so each one the tests create is relayed to its
+            // concrete type.
+            AutoFixture.Customizations.Add(new TypeRelay(typeof(ICoordinator), typeof(Coordinator)));
+            AutoFixture.Customizations.Add(new TypeRelay(typeof(IEndDevice), typeof(EndDevice)));
+            AutoFixture.Customizations.Add(new TypeRelay(typeof(IModemInfo), typeof(ModemInfo)));
+            AutoFixture.Customizations.Add(new TypeRelay(typeof(IPortSettings), typeof(PortSettings)));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace RalveRel.Data.UnitTests.NetworkJsonServiceTests
         [AutoData]
         public void SerializeShouldBeEqualToDeserialize(string filePath)
         {
-            // AutoFixture has to be able to build these interface types for Create to succeed.
+            // The fixture relays these interface types to concrete ones for Create to succeed.
             IEndDevice endDevice = JsonSerializationServiceFixture.AutoFixture.Create<IEndDevice>();
             List<IEndDevice> endDevices = new() { endDevice };
             ICoordinator coordinator = JsonSerializationServiceFixture.AutoFixture.Create<ICoordinator>();
@@ -46,15 +46,22 @@ namespace RalveRel.Data.UnitTests.NetworkJsonServiceTests
             // The file path comes from AutoData. It is a random string, so it resolves to a file
             // in the test's working directory.
             jsonSerializationService.Serialize(filePath);
-            // Deserialize runs against the same repository, so the assertions below see whatever
-            // state it leaves behind.
-            jsonSerializationService.Deserialize(filePath);
+            // Deserialize writes into a second repository that keeps what it is given, so the
+            // assertions below see only what was read from the file.
+            Mock<INetworkRepository> loadedRepository = new();
+            loadedRepository.SetupAllProperties();
+            try
+            {
+                new NetworkJsonSerializationService() { NetworkRepository = loadedRepository.Object }.Deserialize(filePath);
+            }
+            finally
+            {
+                // The file is removed whether or not reading it back succeeds.
+                File.Delete(filePath);
+            }
 
-            networkRepository.Object.EndDevices.Should().BeEquivalentTo(endDevices);
-            networkRepository.Object.Coordinator.Should().BeEquivalentTo(coordinator);
-
-            // The file is removed only after both assertions pass.
-            File.Delete(filePath);
+            loadedRepository.Object.EndDevices.Should().BeEquivalentTo(endDevices);
+            loadedRepository.Object.Coordinator.Should().BeEquivalentTo(coordinator);
         }
     }
 }

@@ -1,6 +1,7 @@
 using AutoFixture.Xunit2;
 using Moq;
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.Enterprise.Synchronization.Services;
 
 namespace RalveRel.Enterprise.Synchronization.UnitTests.Fixtures
 {
@@ -12,6 +13,6 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.Fixtures
         /// <summary>
         /// Tests reach the service under test only through this property.
         /// </summary>
-        public INodePrototypeService Sut { get; }
+        public INodePrototypeService Sut { get; } = new NodePrototypeService();
     }
 }

@@ -1,4 +1,4 @@
-using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 using RalveRel.Data.Converters;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Common.Enums;

@@ -14,9 +14,9 @@ namespace RalveRel.Data.Entities
         public ICoordinator Coordinator { get; set; }
         public string Description { get; set; }
         /// <summary>
-        /// List of an interface type with no converter, so loading a file with end devices depends
-        /// on how the serializer handles IEndDevice.
+        /// Each end device in the list is read as a JsonEndDevice.
         /// </summary>
+        [JsonProperty(ItemConverterType = typeof(ConcreteConverter<JsonEndDevice>))]
         public List<IEndDevice> EndDevices { get; set; }
         public ushort PanId { get; set; }
     }

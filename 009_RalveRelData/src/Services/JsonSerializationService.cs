@@ -36,17 +36,17 @@ namespace RalveRel.Data.Services
                 Converters = { new StringEnumConverter() }
             };
 
-            // The file is opened and truncated before the null check, so a null network still
-            // leaves an empty file.
+            // The null check comes before the file is opened, so a null network leaves an existing
+            // file as it was.
+            var network = ServiceLocator.Get<INetworkRepository>().Network;
+
+            if (network is null)
+            {
+                throw new JsonSerializationException(ExceptionMessages.NetworkIsNull);
+            }
+
             using (var writer = new StreamWriter(filePath))
             {
-                var network = ServiceLocator.Get<INetworkRepository>().Network;
-
-                if (network is null)
-                {
-                    throw new JsonSerializationException(ExceptionMessages.NetworkIsNull);
-                }
-
                 var json = JsonConvert.SerializeObject(network, options);
                 writer.WriteLine(json);
             }

@@ -72,7 +72,7 @@ namespace RalveRel.Data.Services
         }
 
         /// <summary>
-        /// Clears the contents but keeps the Network object, so IsNetworkEmpty still returns false
+        /// Clears the contents and drops the Network object, so IsNetworkEmpty returns true
         /// afterwards.
         /// </summary>
         public void DeleteNetwork()
@@ -81,6 +81,7 @@ namespace RalveRel.Data.Services
             Network.Coordinator = null;
             Network.Description = null!;
             Network.PanId = 0;
+            Network = null;
         }
 
         /// <summary>

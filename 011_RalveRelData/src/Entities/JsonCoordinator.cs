@@ -23,6 +23,6 @@ namespace RalveRel.Data.Entities
         /// <summary>
         /// Stored as the enum name rather than its number.
         /// </summary>
-        [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))] public NodeState State { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))] public NodeState State { get; set; }
     }
 }

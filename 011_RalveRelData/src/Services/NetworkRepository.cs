@@ -134,7 +134,7 @@ namespace RalveRel.Data.Services
 
         /// <summary>
         /// Unknown id is ignored. Deleting the coordinator leaves peers untouched; deleting an end
-        /// device sets its Joined peers to Joining.
+        /// device sets a Joined coordinator and its Joined peers to Joining.
         /// </summary>
         public void RemoveNode(int id)
         {
@@ -150,7 +150,7 @@ namespace RalveRel.Data.Services
             Network.EndDevices!.Remove((IEndDevice)node!);
 
             if (!IsCoordinatorEmpty())
-                Network.Coordinator!.State = Network.Coordinator!.State == NodeState.Joining ? NodeState.Joining : Network.Coordinator!.State;
+                Network.Coordinator!.State = Network.Coordinator!.State == NodeState.Joined ? NodeState.Joining : Network.Coordinator!.State;
 
             ChangeStateOfPeersTo(id);
         }

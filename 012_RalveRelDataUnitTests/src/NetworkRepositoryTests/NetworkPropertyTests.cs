@@ -28,13 +28,13 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
         }
 
         /// <summary>
-        /// Depends on no earlier test in this class having initialized the shared repository; read
-        /// before initialization, Network must throw RepositoryException instead of returning null.
+        /// A repository of its own, since another test initializes the shared one; read before
+        /// initialization, Network must throw RepositoryException instead of returning null.
         /// </summary>
         [Fact]
         public void GetterBeforeInitialization()
         {
-            Assert.Throws<RepositoryException>(() => _sut.Network);
+            Assert.Throws<RepositoryException>(() => new NetworkRepositoryFixture().NetworkRepository.Network);
         }
     }
 }

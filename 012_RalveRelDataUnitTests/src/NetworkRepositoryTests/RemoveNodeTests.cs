@@ -63,6 +63,7 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
         {
             // Arrange
             _sut.InitializeNewNetwork();
+            _sut.Network.Coordinator = _fixture.Build<Coordinator>().With(c => c.State, NodeState.Joined).Create();
             var endDevice = _fixture.Create<EndDevice>();
             var peer = _fixture.Build<EndDevice>()
                 .With(ed => ed.PeerId, endDevice.Id)
@@ -75,7 +76,7 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
             _sut.RemoveNode(endDevice.Id);
 
             // Assert
-            Assert.Equal(NodeState.Joining, peer.State);
+            Assert.Equal((NodeState.Joining, NodeState.Joining), (peer.State, _sut.Network.Coordinator.State));
         }
 
         /// <summary>

@@ -98,7 +98,9 @@ namespace RalveRel.Enterprise.Synchronization.Services
                 throw new ArgumentNullException(nameof(portName));
             }
 
-            // Each call replaces the client, dropping any mapped node of the previous one.
+            // Each call disconnects and replaces the client, dropping any mapped node of the
+            // previous one.
+            Disconnect();
             CurrentPort = portName;
             Client = new PlcModemClient()
             {

@@ -49,6 +49,10 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.PlcSyncServiceTests
             Assert.True(_sut.TryConnect(_port));
             Assert.True(_sut.IsConnected);
             _sut.SyncDeviceInformation();
+            // Connecting to another port first closes the modem connected before.
+            var previous = _sut.Client.ConnectedDevice;
+            Assert.True(_sut.TryConnect(_port + "-other"));
+            Assert.False(previous.IsConnected);
 
             _sut.Disconnect();
 

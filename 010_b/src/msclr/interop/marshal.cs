@@ -39,6 +39,7 @@ namespace msclr.interop
 		{
 			// Keeps this holder reachable until the native delete returns.
 			NativeMethods.Delete((void*)_ptr);
+			_ptr = null;
 			GC.KeepAlive(this);
 		}
 
@@ -84,9 +85,10 @@ namespace msclr.interop
 
 		private void Free()
 		{
-			// The zero check makes freeing a no-op when nothing was allocated.
+			// The zero check makes freeing a no-op when nothing was allocated or it was freed already.
 			if (_ip != IntPtr.Zero)
 				Marshal.FreeHGlobal(this._ip);
+			_ip = IntPtr.Zero;
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -118,8 +120,8 @@ namespace msclr.interop
 		}
 
 		/// <summary>
-		/// Disposes entries in list order; entries that are not IDisposable are skipped, and the
-		/// list is never cleared.
+		/// Disposes entries in list order; entries that are not IDisposable are skipped. Each
+		/// marshaler frees its memory once, so a second clean-up frees nothing.
 		/// </summary>
 		private void CleanUp()
 		{
