@@ -13,7 +13,7 @@ namespace RalveRel.UI.UnitTests.Fixtures
 {
     /// <summary>
     /// Shared by every test in a class that takes it as a class fixture, so the repository and
-    /// attribute service mocks keep their setups between tests of that class.
+    /// attribute service mocks are the same between tests of that class, which reset them.
     /// </summary>
     public class DragDropFixture
     {
