@@ -38,7 +38,7 @@ namespace msclr.interop
 		private void Free()
 		{
 			// Keeps this holder reachable until the native delete returns.
-			NativeMethods.Delete((void*)_ptr);
+			NativeMethods.Delete(_ptr);
 			_ptr = null;
 			GC.KeepAlive(this);
 		}
@@ -73,8 +73,7 @@ namespace msclr.interop
 		/// </summary>
 		public UnicodeStringMarshaler(char** _to_object, string _from_object)
 		{
-			IntPtr ip = Marshal.StringToHGlobalUni(_from_object);
-			_ip = ip;
+			_ip = Marshal.StringToHGlobalUni(_from_object);
 			*_to_object = (char*)_ip.ToPointer();
 		}
 

@@ -24,7 +24,7 @@ namespace RenteDor.CLR.GenericProtocol
 		{
 			get
 			{
-				return (void*)_device;
+				return _device;
 			}
 			protected set
 			{
@@ -75,7 +75,7 @@ namespace RenteDor.CLR.GenericProtocol
 		{
 			get
 			{
-				return (void*)_connection;
+				return _connection;
 			}
 			set
 			{

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Exception class indicating that Managed OpenMP was used across multiple AppDomains.

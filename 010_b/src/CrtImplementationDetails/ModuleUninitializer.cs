@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	///A singleton class used internally for calling module cleanup events on appdomain unload.
 	internal class ModuleUninitializer : Stack

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Exception class for general Module exceptions.
@@ -136,11 +136,9 @@ namespace b
 		protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
-			Type exceptionType = typeof(System.Exception);
-			string key = "NestedException";
 			// The nested exception is read back under the same key that GetObjectData writes; a
 			// stream without it makes GetValue throw.
-			this.NestedException = (System.Exception)info.GetValue(key, exceptionType);
+			NestedException = (System.Exception)info.GetValue("NestedException", typeof(System.Exception));
 		}
 
 		/// <summary>
@@ -155,14 +153,13 @@ namespace b
 
 			// Message may be null in derived cases, so it is replaced by an empty string; the null
 			// checks on the two strings above can never hit.
-			string result = string.Format(
+			return string.Format(
 						formatString,
 						GetType(),
 						(Message != null ? Message : string.Empty),
 						(innerExceptionString != null ? innerExceptionString : string.Empty),
 						(nestedExceptionString != null ? nestedExceptionString : string.Empty)
 			);
-			return result;
 		}
 
 		[SecurityCritical]
@@ -171,10 +168,7 @@ namespace b
 			// Base data is written first, then the nested exception under the key the
 			// serialization constructor reads.
 			base.GetObjectData(info, context);
-			Type exceptionType = typeof(System.Exception);
-			System.Exception state = NestedException;
-			string key = "NestedException";
-			info.AddValue(key, (object)state, exceptionType);
+			info.AddValue("NestedException", NestedException, typeof(System.Exception));
 		}
 	}
 }
