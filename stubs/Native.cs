@@ -1,6 +1,6 @@
 // Stand-in for the native part of the modem maker's device library: the native device and
-// connection handles and the calls that 010_b makes on them. The simulated modem (Device.cs)
-// never allocates a native handle, so these only let 010_b's wrappers compile and run.
+// connection handles and the calls that RenteDor.CLR makes on them. The simulated modem (Device.cs)
+// never allocates a native handle, so these only let RenteDor.CLR's wrappers compile and run.
 namespace RenteDor.GenericProtocol
 {
     internal struct Device { }
