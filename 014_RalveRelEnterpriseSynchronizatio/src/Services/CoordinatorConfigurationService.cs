@@ -3,6 +3,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Dto;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Interfaces.Base;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Extensions;
 using RalveRel.SharedKernel.Interfaces;
 using System;
@@ -41,8 +42,6 @@ namespace RalveRel.Enterprise.Synchronization.Services
             .AddPreSharedKey(modemClient.ConnectedDevice, coordinator)
             .RemoveAttachedDevices(modemClient.ConnectedDevice)
             .AddCoordDevices(modemClient.ConnectedDevice);
-
-            return;
         }
         /// <summary>Loads a <paramref name="node"/> from the <paramref name="payload"/>.</summary>
         /// <inheritdoc/>
@@ -63,18 +62,17 @@ namespace RalveRel.Enterprise.Synchronization.Services
         {
             // Each setting the coordinator needs is taken from the mapped node; only the peer
             // address depends on broadcasting.
-            var autoConfigIn = new AutoConfig()
+            return new AutoConfig()
             {
                 ConnCheckTime = d.coordinator.CheckTime,
                 Enable = true,
                 PanID = d.panId,
                 PeerAddress = d.coordinator.IsBroadcasting
-                    ? (ushort)32769
+                    ? NetworkConstants.BroadcastingPeerAddress
                     : (ushort)0,
                 PortParameters = d.coordinator.PortSettings.ToConnectionParameters(),
                 Type = DeviceType.Coordinator
             };
-            return autoConfigIn;
         }
         /// <summary>
         /// Adds one record per online end device; offline devices are skipped, so they are absent
@@ -89,10 +87,10 @@ namespace RalveRel.Enterprise.Synchronization.Services
                     // Any failure throws ModemClientException and stops the loop, leaving the
                     // coordinator with only the records added so far.
                     device.DoActionWithDevice((d, addr, serialNum, psk) => d.AddCoorodDevice(addr.Value, serialNum, psk),
-                        endDevice.IsUnicasting ? endDevice.Address : (ushort)32769,
+                        endDevice.IsUnicasting ? endDevice.Address : NetworkConstants.BroadcastingPeerAddress,
                         endDevice.ModemInfo.SerialNumber.ToByteArray(16),
                         endDevice.PreSharedKey.ToByteArray(16),
-                        "The client could not insert new device into coordinator's records.");
+                        ExceptionMessages.AddCoordDevice);
                 }
             }
         }
@@ -101,12 +99,12 @@ namespace RalveRel.Enterprise.Synchronization.Services
         /// </summary>
         private CoordinatorConfigurationService AddPreSharedKey(SemDevice device, ICoordinator coordinator)
         {
-            device.DoActionWithDevice((d, psk) => d.SetPSK(psk), coordinator.PreSharedKey.ToByteArray(16), "The client could not set pre shared key.");
+            device.DoActionWithDevice((d, psk) => d.SetPSK(psk), coordinator.PreSharedKey.ToByteArray(16), ExceptionMessages.SetPSK);
             return this;
         }
         private CoordinatorConfigurationService AutoConfigureDevice(SemDevice device, ICoordinator coordinator, ushort panId)
         {
-            device.DoActionWithDevice((d, cfg) => d.SetAutoConfiguration(cfg), BuildAutoConfig((coordinator, panId)), "The client could not be auto configured.");
+            device.DoActionWithDevice((d, cfg) => d.SetAutoConfiguration(cfg), BuildAutoConfig((coordinator, panId)), ExceptionMessages.AutoConfiguration);
             return this;
         }
         /// <summary>
@@ -115,7 +113,7 @@ namespace RalveRel.Enterprise.Synchronization.Services
         /// </summary>
         private CoordinatorConfigurationService RemoveAttachedDevices(SemDevice device)
         {
-            device.DoActionWithDevice((d) => d.RemoveCoordDevices(), "The client could not remove devices records from the coordinator.");
+            device.DoActionWithDevice((d) => d.RemoveCoordDevices(), ExceptionMessages.RemoveCoordDevices);
             return this;
         }
         private readonly INetworkRepository _networkRepository;

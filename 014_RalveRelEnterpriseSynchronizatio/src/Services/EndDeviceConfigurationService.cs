@@ -3,6 +3,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Dto;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Interfaces.Base;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Extensions;
 using RalveRel.SharedKernel.Interfaces;
 using System;
@@ -34,8 +35,6 @@ namespace RalveRel.Enterprise.Synchronization.Services
             // skips the rest.
             AutoConfigureEndDevice(modemClient.ConnectedDevice, endDevice, panId)
             .AddPreSharedKey(modemClient.ConnectedDevice, endDevice);
-
-            return;
         }
         /// <summary>Loads a <paramref name="node"/> from the <paramref name="payload"/>.</summary>
         /// <inheritdoc/>
@@ -55,7 +54,7 @@ namespace RalveRel.Enterprise.Synchronization.Services
         }
         private void AddPreSharedKey(SemDevice device, IEndDevice endDevice)
         {
-            device.DoActionWithDevice((d, psk) => d.SetPSK(psk), endDevice.PreSharedKey.ToByteArray(16), "The client could not set pre shared key.");
+            device.DoActionWithDevice((d, psk) => d.SetPSK(psk), endDevice.PreSharedKey.ToByteArray(16), ExceptionMessages.SetPSK);
         }
         private EndDeviceConfigurationService AutoConfigureEndDevice(SemDevice device, IEndDevice endDevice, ushort panId)
         {
@@ -74,10 +73,10 @@ namespace RalveRel.Enterprise.Synchronization.Services
                 ConnCheckTime = endDevice.CheckTime,
                 Enable = true,
                 PanID = panId,
-                PeerAddress = peerNode?.Address ?? (ushort)32769,
+                PeerAddress = peerNode?.Address ?? NetworkConstants.BroadcastingPeerAddress,
                 PortParameters = endDevice.PortSettings?.ToConnectionParameters() ?? new(),
                 Type = DeviceType.EndDevice
-            }, "The client could not be auto configured.");
+            }, ExceptionMessages.AutoConfiguration);
 
             return this;
         }

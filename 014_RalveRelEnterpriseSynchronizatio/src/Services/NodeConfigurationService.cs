@@ -49,12 +49,8 @@ namespace RalveRel.Enterprise.Synchronization.Services
         /// A new dictionary is built on every access; it maps each device type to the configurator
         /// that handles it.
         /// </summary>
-        public IReadOnlyDictionary<
-            RenteDor.CLR.MT_PLC_SEM1.DeviceType,
-            INodeConfigurator> Configurators =>
-            new Dictionary<
-                RenteDor.CLR.MT_PLC_SEM1.DeviceType, 
-                INodeConfigurator>()
+        public IReadOnlyDictionary<DeviceType, INodeConfigurator> Configurators =>
+            new Dictionary<DeviceType, INodeConfigurator>()
                 {
                     { DeviceType.Coordinator, _coordinatorConfigurator },
                     { DeviceType.EndDevice, _endDeviceConfigurator }

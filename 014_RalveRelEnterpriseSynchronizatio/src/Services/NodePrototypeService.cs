@@ -1,6 +1,7 @@
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Interfaces.Base;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Prototypes;
 
 namespace RalveRel.Enterprise.Synchronization.Services
@@ -17,14 +18,14 @@ namespace RalveRel.Enterprise.Synchronization.Services
             // Clone sets Id and Name to defaults; both are assigned below so each node is unique
             // in the network.
             var cloned = new CoordinatorPrototype().Clone();
-            AssignCommonAttributes(cloned, "NewCoordinator");
+            AssignCommonAttributes(cloned, NameConstants.NewCoordinator);
             return cloned;
         }
         /// <inheritdoc/>
         public IEndDevice CloneEndDevicePrototype()
         {
             var cloned = new EndDevicePrototype().Clone();
-            AssignCommonAttributes(cloned, "NewEndDevice");
+            AssignCommonAttributes(cloned, NameConstants.NewEndDevice);
             // Only end devices receive a network address; the prototype leaves it null.
             cloned.Address = _nodeAttributeService.NextAddressInNetwork();
             return cloned;

@@ -2,6 +2,7 @@ using RenteDor.CLR.MT_PLC_SEM1;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Dto;
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.Enterprise.Synchronization.Exceptions;
 using RalveRel.Enterprise.Synchronization.Extensions;
@@ -57,12 +58,10 @@ namespace RalveRel.Enterprise.Synchronization.Services
             // Loading reads from the modem, so it needs a live connection.
             if (!IsConnected)
             {
-                throw new ModemClientException("The device is not connected.");
+                throw new ModemClientException(ExceptionMessages.DeviceNotConnected);
             }
             
-            var nodeParams = GetNodeLoadPayload();
-
-            _nodeConfigurator.Load(Client.MappedNode, nodeParams);
+            _nodeConfigurator.Load(Client.MappedNode, GetNodeLoadPayload());
         }
         /// <inheritdoc/>
         public void MapNodeToDevice()
@@ -84,9 +83,9 @@ namespace RalveRel.Enterprise.Synchronization.Services
             // throws and skips the rest.
             if (IsConnected)
             {
-                Client.ConnectedDevice.DoActionWithDevice((d) => d.SetCommandMode(), "The client could not set up command mode.");
-                Client.ConnectedDevice.DoActionWithDevice((d) => d.GetInfo(), "The client could not get info.");
-                Client.ConnectedDevice.DoActionWithDevice((d) => d.GetModemInfo(), "The client could not get info about the modem.");
+                Client.ConnectedDevice.DoActionWithDevice((d) => d.SetCommandMode(), ExceptionMessages.CommandMode);
+                Client.ConnectedDevice.DoActionWithDevice((d) => d.GetInfo(), ExceptionMessages.GetInfo);
+                Client.ConnectedDevice.DoActionWithDevice((d) => d.GetModemInfo(), ExceptionMessages.ModemInfo);
             }
         }
         /// <inheritdoc/>
@@ -116,7 +115,7 @@ namespace RalveRel.Enterprise.Synchronization.Services
             var result = Client.ConnectedDevice.GetAutoConfiguration(out var data);
             if (result != SemResult.Ok)
             {
-                throw new ModemClientException("The client could not get auto-configuration.");
+                throw new ModemClientException(ExceptionMessages.GetAutoConfiguration);
             }
             return data;
         }
@@ -126,9 +125,8 @@ namespace RalveRel.Enterprise.Synchronization.Services
             // the latter throws.
             var modemInfo = Client.ConnectedDevice.ExtractModemInfo();
             var autoConfig = GetAutoConfig();
-            var settings = autoConfig.PortParameters.ToPortSettings();
 
-            return new NodeLoadPayload(autoConfig, modemInfo, settings);
+            return new NodeLoadPayload(autoConfig, modemInfo, autoConfig.PortParameters.ToPortSettings());
         }
         private readonly INetworkRepository _networkRepository;
         private readonly INodeConfigurationService _nodeConfigurator;

@@ -1,4 +1,4 @@
-namespace RalveRel.Enterprise.Synchronizations.Constants
+namespace RalveRel.Enterprise.Synchronization.Constants
 {
     /// <summary>
     /// Contains constant variables used for defining network-related parameters.
