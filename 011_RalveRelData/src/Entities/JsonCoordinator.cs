@@ -1,6 +1,6 @@
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Common.Enums;
-using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 using RenteDor.CLR.SerialProtocol;
 using RalveRel.Data.Converters;
 
@@ -16,13 +16,13 @@ namespace RalveRel.Data.Entities
         public ushort CheckTime { get; set; }
         public int Id { get; set; }
         public bool IsBroadcasting { get; set; }
-        [Newtonsoft.Json.JsonConverter(typeof(Converters.ConcreteConverter<JsonModemInfo>))] public IModemInfo? ModemInfo { get; set; }
+        [JsonConverter(typeof(Converters.ConcreteConverter<JsonModemInfo>))] public IModemInfo? ModemInfo { get; set; }
         public string Name { get; set; }
-        [Newtonsoft.Json.JsonConverter(typeof(Converters.ConcreteConverter<JsonPortSettings>))] public IPortSettings PortSettings { get; set; }
+        [JsonConverter(typeof(Converters.ConcreteConverter<JsonPortSettings>))] public IPortSettings PortSettings { get; set; }
         public string PreSharedKey { get; set; }
         /// <summary>
         /// Stored as the enum name rather than its number.
         /// </summary>
-        [Newtonsoft.Json.JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))] public NodeState State { get; set; }
+        [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))] public NodeState State { get; set; }
     }
 }

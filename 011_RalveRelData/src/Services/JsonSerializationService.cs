@@ -39,7 +39,7 @@ namespace RalveRel.Data.Services
         {
             // TypeNameHandling.None means type hints written on save are not used to pick types;
             // ConcreteConverter decides them.
-            JsonNetwork network = JsonConvert.DeserializeObject<Entities.JsonNetwork>(content, new JsonSerializerSettings
+            JsonNetwork network = JsonConvert.DeserializeObject<JsonNetwork>(content, new JsonSerializerSettings
             {
                 ContractResolver = _contractResolver,
                 TypeNameHandling = TypeNameHandling.None
@@ -108,10 +108,8 @@ namespace RalveRel.Data.Services
             where TPortSettings : IPortSettings
         {
             TNode mappedNode = _mapper.Map<TNode>(node);
-            TModemInfo modemInfo = _mapper.Map<TModemInfo>(mappedNode.ModemInfo);
-            mappedNode.ModemInfo = modemInfo;
-            TPortSettings portSettings = _mapper.Map<TPortSettings>(mappedNode.PortSettings);
-            mappedNode.PortSettings = portSettings;
+            mappedNode.ModemInfo = _mapper.Map<TModemInfo>(mappedNode.ModemInfo);
+            mappedNode.PortSettings = _mapper.Map<TPortSettings>(mappedNode.PortSettings);
 
             return mappedNode;
         }

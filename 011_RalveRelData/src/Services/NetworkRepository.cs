@@ -4,6 +4,7 @@ using RalveRel.Data.Entities;
 using RalveRel.Data.Exceptions;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Common.Enums;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.SharedKernel.Interfaces;
 using System;
@@ -78,7 +79,7 @@ namespace RalveRel.Data.Services
             Network.Coordinator = _mapper.Map<Coordinator>(selectedEndDevice);
             ChangeStateAfterDragDrop(selectedEndDevice, Network.Coordinator);
             // The coordinator always takes address 0 and broadcasts.
-            Network.Coordinator.Address = 0;
+            Network.Coordinator.Address = NetworkConstants.CoordinatorAddress;
             Network.Coordinator.IsBroadcasting = true;
             // Removed last so the end device is still readable while state is copied.
             Network.EndDevices!.Remove(selectedEndDevice);
