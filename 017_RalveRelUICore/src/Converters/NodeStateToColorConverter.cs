@@ -26,13 +26,13 @@ namespace RalveRel.UI.Core.Converters
             {
                 // The parameter is parsed with the invariant culture, so "0.5" reads the same
                 // whatever the system's decimal separator.
-                if (double.TryParse(parameter.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double optacityParam))
+                if (double.TryParse(parameter.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double opacityParam))
                 {
                     return ns switch
                     {
-                        NodeState.Red => new SolidColorBrush(Colors.Red) { Opacity = optacityParam },
-                        NodeState.Orange => new SolidColorBrush(Colors.Orange) { Opacity = optacityParam },
-                        NodeState.Green => new SolidColorBrush(Colors.Green) { Opacity = optacityParam },
+                        NodeState.Red => new SolidColorBrush(Colors.Red) { Opacity = opacityParam },
+                        NodeState.Orange => new SolidColorBrush(Colors.Orange) { Opacity = opacityParam },
+                        NodeState.Green => new SolidColorBrush(Colors.Green) { Opacity = opacityParam },
                         _ => new SolidColorBrush(Colors.White),
                     };
                 }

@@ -14,10 +14,10 @@ namespace RalveRel.UI.Core.Dto
     {
         #region Public Properties
 
-        private readonly Dictionary<string, string> _falgPaths;
+        private readonly Dictionary<string, string> _flagPaths;
         private readonly LinkedList<CultureInfo> _languages;
 
-        public Dictionary<string, string> FlagPaths { get => _falgPaths; init => _falgPaths = value; }
+        public Dictionary<string, string> FlagPaths { get => _flagPaths; init => _flagPaths = value; }
         public LinkedList<CultureInfo> Languages { get => _languages; init => _languages = value; }
 
         #endregion Public Properties

@@ -21,7 +21,7 @@ namespace RalveRel.UI.Core.Services
         public ushort NextAddressInNetwork()
         {
             var nodes = _networkRepository.GetAllNodes();
-            ushort maxAddress = (ushort)(nodes.Count != 0 ? nodes.Max((Func<INode, ushort>)(ed => ed.Address ?? 0)) : 0);
+            ushort maxAddress = (ushort)(nodes.Count != 0 ? nodes.Max(ed => ed.Address ?? 0) : 0);
 
             // Incrementing at 65535 would wrap to 0, so it walks down from the top to the first
             // unused value, e.g. 65534 if only 65535 is taken.
@@ -102,7 +102,7 @@ namespace RalveRel.UI.Core.Services
             byte[] buffer = new byte[16];
             RandomNumberGenerator.Fill(buffer);
 
-            return string.Concat(buffer.Select((Func<byte, string>)(v => v.ToString("X2"))).ToArray());
+            return string.Concat(buffer.Select(v => v.ToString("X2")).ToArray());
         }
     }
 }
