@@ -4,6 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 using RalveRel.Data.Exceptions;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Commands.Navigation;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Extensions;
 using RalveRel.UI.Language;
 
@@ -57,7 +58,7 @@ namespace RalveRel.UI
                     }
                     catch (RepositoryException ex)
                     {
-                        MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                        MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException], MessageBoxButton.OK);
                         e.Cancel = true;
                     }
 

@@ -4,6 +4,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Commands.Connection;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
@@ -67,7 +68,7 @@ namespace RalveRel.UI.Builders
             _viewModel.ModemsNames = _networkRepository.GetAllNodes().Select(node => node.Name);
             // IsDeviceConnected is set before Status because Status is derived from it.
             _viewModel.IsDeviceConnected = _synchronizationService.IsConnected;
-            _viewModel.PageTitle = TranslationSource.Instance["Synchronization"];
+            _viewModel.PageTitle = TranslationSource.Instance[PageTitles.Synchronization];
             // Status follows the connection state at build time, e.g. opening the page while
             // connected shows ConnectedModem instead of WoutModem.
             _viewModel.Status = _viewModel.IsDeviceConnected ? SyncState.DeviceConnected : SyncState.DeviceDisconnected;

@@ -7,6 +7,7 @@ using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Commands;
 using RalveRel.UI.Commands.Edit;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -67,7 +68,7 @@ namespace RalveRel.UI.Builders
             // ModemInfo comes from the mapping above; if it were null, this line would throw.
             _viewModel.SerialNumber = _viewModel.ModemInfo.SerialNumber;
             // The translated title text takes the coordinator name as its {0} argument.
-            _viewModel.PageTitle = string.Format(TranslationSource.Instance["CoordinatorTitle"],
+            _viewModel.PageTitle = string.Format(TranslationSource.Instance[PageTitles.CoordinatorTitle],
                                                 _networkRepository.Network.Coordinator.Name);
             return this;
         }

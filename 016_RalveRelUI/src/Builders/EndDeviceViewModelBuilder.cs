@@ -5,6 +5,7 @@ using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Commands;
 using RalveRel.UI.Commands.Edit;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -93,7 +94,7 @@ namespace RalveRel.UI.Builders
             // Reads ModemInfo after mapping, so the mapped ModemInfo must not be null.
             _viewModel.SerialNumber = _viewModel.ModemInfo.SerialNumber;
             // The translated text must hold a {0} placeholder for the device name.
-            _viewModel.PageTitle = string.Format(TranslationSource.Instance["EndDeviceTitle"], _endDeviceToBuildFrom.Name);
+            _viewModel.PageTitle = string.Format(TranslationSource.Instance[PageTitles.EndDeviceTitle], _endDeviceToBuildFrom.Name);
             return this;
         }
     }

@@ -1,6 +1,7 @@
 using System.Linq;
 using RalveRel.UI.Commands;
 using RalveRel.UI.Commands.Navigation;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.UserControls;
@@ -71,7 +72,7 @@ namespace RalveRel.UI.Builders
 
             _viewModel.CurrentUserControl = new StartPageUserControl(startPageVm);
             // Fixed program name, not a translation key.
-            _viewModel.PageTitle = "RalveRel";
+            _viewModel.PageTitle = PageTitles.Home;
             // The language command is set here, not in AssignCommands, so it is present even if
             // AssignCommands is never called.
             _viewModel.SetLanguage = _setLanguageCommand;

@@ -3,6 +3,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Commands.ModemSummary;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Language;
@@ -70,7 +71,7 @@ namespace RalveRel.UI.Builders
             }
 
             _viewModel.Coordinator = _uiPopulator.GetCoordinators<CoordinatorInfo>();
-            _viewModel.PageTitle = TranslationSource.Instance["ModemsSummaryTitle"];
+            _viewModel.PageTitle = TranslationSource.Instance[PageTitles.ModemsSummaryTitle];
 
             return this;
         }

@@ -7,6 +7,7 @@ using RalveRel.UI.Commands.DragDrop;
 using RalveRel.UI.Commands.Edit;
 using RalveRel.UI.Commands.ModemInfo;
 using RalveRel.UI.Commands.NetworkMaintenance;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Language;
@@ -103,7 +104,7 @@ namespace RalveRel.UI.Builders
             _viewModel.IsCoordinatorDeleteMode = Visibility.Hidden;
             _viewModel.IsEndDeviceNormalMode = Visibility.Visible;
             _viewModel.IsEndDeviceDeleteMode = Visibility.Collapsed;
-            _viewModel.PageTitle = TranslationSource.Instance["Network"];
+            _viewModel.PageTitle = TranslationSource.Instance[PageTitles.Network];
 
             return this;
         }

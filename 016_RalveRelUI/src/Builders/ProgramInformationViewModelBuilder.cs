@@ -1,3 +1,4 @@
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -32,7 +33,7 @@ namespace RalveRel.UI.Builders
 
         public IViewModelBuilder<ProgramInformationUserControlViewModel> SetUpProps()
         {
-            _viewModel.PageTitle = TranslationSource.Instance["ProgramInformation"];
+            _viewModel.PageTitle = TranslationSource.Instance[PageTitles.ProgramInformation];
             return this;
         }
     }

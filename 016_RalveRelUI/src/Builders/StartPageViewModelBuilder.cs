@@ -1,4 +1,5 @@
 using RalveRel.UI.Commands.StartPage;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.ViewModels;
 
@@ -35,7 +36,7 @@ namespace RalveRel.UI.Builders
         public IViewModelBuilder<StartPageUserControlViewModel> SetUpProps()
         {
             // Fixed program name, matching the home title, not a translation key.
-            _viewModel.PageTitle = "RalveRel";
+            _viewModel.PageTitle = PageTitles.Home;
             return this;
         }
     }

@@ -52,7 +52,7 @@ namespace RalveRel.UI.Commands
             // Find matches the current culture by equality. A culture that is not in the list
             // gives null and throws below instead of switching.
             var currentLang = _languageSettings.Languages.Find(TranslationSource.Instance.CurrentCulture);
-            if (currentLang == null) throw new ApplicationException($"currentLang");
+            if (currentLang == null) throw new ApplicationException(nameof(currentLang));
             // Next is an extension from RalveRel.UI.Core.Extensions, so any step past the last
             // node, cs-CZ to en-GB and onward, depends on its shown behaviour there.
             TranslationSource.Instance.CurrentCulture = currentLang.Next().Value;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Input;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Core.Enums;
 
@@ -128,7 +129,7 @@ namespace RalveRel.UI.ViewModels
         {
             // Reassigning the current state rebuilds the status text in the new language.
             Status = _status;
-            return Language.TranslationSource.Instance["Synchronization"];
+            return Language.TranslationSource.Instance[PageTitles.Synchronization];
         }
     }
 }

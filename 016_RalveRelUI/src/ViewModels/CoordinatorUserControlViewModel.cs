@@ -6,6 +6,7 @@ using System.Windows.Input;
 using RenteDor.CLR.SerialProtocol;
 using RalveRel.Enterprise.Common.Enums;
 using RalveRel.SharedKernel.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Utilities;
 using RalveRel.Enterprise.Common.Entities;
@@ -36,7 +37,7 @@ namespace RalveRel.UI.ViewModels
         /// Properties whose error messages are retranslated on a culture change; each error is
         /// keyed so it can be rebuilt.
         /// </summary>
-        private new static readonly IReadOnlyList<string> PropsAffectedByCultureChange = new List<string>()
+        private static readonly IReadOnlyList<string> PropsAffectedByCultureChange = new List<string>()
         {
             nameof(BaudRate),
             nameof(DataBits),
@@ -89,7 +90,7 @@ namespace RalveRel.UI.ViewModels
                 // an error.
                 if (!ushort.TryParse(value, out _))
                 {
-                    _errorsViewModel.AddError(nameof(CheckTime), "UShortConstraint", Language.TranslationSource.Instance["UShortConstraint"]);
+                    _errorsViewModel.AddError(nameof(CheckTime), ValidationMessages.UShortConstraint, Language.TranslationSource.Instance[ValidationMessages.UShortConstraint]);
                 }
 
                 OnPropertyChanged(nameof(CheckTime));
@@ -152,14 +153,14 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(Name), "StringNullOrEmpty", Language.TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(Name), ValidationMessages.StringNullOrEmpty, Language.TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
 
                 // A null name gets only the empty error; a 31-character name gets the too-long
                 // error.
                 if (value?.Length > 30)
                 {
-                    _errorsViewModel.AddError(nameof(Name), "StringTooLong", Language.TranslationSource.Instance["StringTooLong"]);
+                    _errorsViewModel.AddError(nameof(Name), ValidationMessages.StringTooLong, Language.TranslationSource.Instance[ValidationMessages.StringTooLong]);
                 }
 
                 OnPropertyChanged(nameof(Name));
@@ -187,7 +188,7 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(PreSharedKey), "StringNullOrEmpty", Language.TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(PreSharedKey), ValidationMessages.StringNullOrEmpty, Language.TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
 
                 OnPropertyChanged(nameof(PreSharedKey));
@@ -206,11 +207,11 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(SerialNumber), "StringNullOrEmpty", Language.TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(SerialNumber), ValidationMessages.StringNullOrEmpty, Language.TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
-                else if (value?.Length > 30)
+                else if (value?.Length > ValidationConstants.SerialNumberLength)
                 {
-                    _errorsViewModel.AddError(nameof(SerialNumber), "StringTooLong", Language.TranslationSource.Instance["StringTooLong"]);
+                    _errorsViewModel.AddError(nameof(SerialNumber), ValidationMessages.StringTooLong, Language.TranslationSource.Instance[ValidationMessages.StringTooLong]);
                 }
                 OnPropertyChanged(nameof(SerialNumber));
             }
@@ -257,7 +258,7 @@ namespace RalveRel.UI.ViewModels
             }
             // The title uses the coordinator name stored in the repository, not the unsaved edit
             // in this view model.
-            return String.Format(Language.TranslationSource.Instance["CoordinatorTitle"], _networkRepository.Network.Coordinator.Name);
+            return String.Format(Language.TranslationSource.Instance[PageTitles.CoordinatorTitle], _networkRepository.Network.Coordinator.Name);
         }
 
         public IEnumerable GetErrors(string propertyName) => _errorsViewModel.GetErrors(propertyName);

@@ -5,7 +5,9 @@ using System.ComponentModel;
 using System.Windows.Input;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Common.Enums;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.SharedKernel.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Language;
 using RalveRel.UI.Utilities;
@@ -36,7 +38,7 @@ namespace RalveRel.UI.ViewModels
         private bool _isUnicasting;
         private NodeState _state;
 
-        private new static readonly IReadOnlyList<string> PropsAffectedByCultureChange = new List<string>()
+        private static readonly IReadOnlyList<string> PropsAffectedByCultureChange = new List<string>()
         {
             nameof(BaudRate),
             nameof(DataBits),
@@ -73,7 +75,7 @@ namespace RalveRel.UI.ViewModels
                 var isNumber = ushort.TryParse(value, out var address);
                 if (!isNumber)
                 {
-                    _errorsViewModel.AddError(nameof(Address), "UShortConstraint", TranslationSource.Instance["UShortConstraint"]);
+                    _errorsViewModel.AddError(nameof(Address), ValidationMessages.UShortConstraint, TranslationSource.Instance[ValidationMessages.UShortConstraint]);
                 }
                 
                 var predicate = new Predicate<IEndDevice>(ed => ed.Address == address);
@@ -88,15 +90,15 @@ namespace RalveRel.UI.ViewModels
                     // The node name is looked up only to name the conflicting node in the message.
                     if (_networkRepository.TryFindNode(addressPredicate, out var node))
                     {
-                        _errorsViewModel.AddError(nameof(Address), "Duplicate", string.Format(TranslationSource.Instance["Duplicate"], node.Name));
+                        _errorsViewModel.AddError(nameof(Address), ValidationMessages.Duplicate, string.Format(TranslationSource.Instance[ValidationMessages.Duplicate], node.Name));
                     }
                 }
 
                 // Address 0 gets its own error because that address is reported as the
                 // coordinator's.
-                if (value == 0.ToString())
+                if (value == NetworkConstants.CoordinatorAddress.ToString())
                 {
-                    _errorsViewModel.AddError(nameof(Address), "CoordinatorDuplicateAddress", string.Format(TranslationSource.Instance["CoordinatorDuplicateAddress"], 0));
+                    _errorsViewModel.AddError(nameof(Address), ValidationMessages.CoordinatorDuplicateAddress, string.Format(TranslationSource.Instance[ValidationMessages.CoordinatorDuplicateAddress], NetworkConstants.CoordinatorAddress));
                 }
 
                 OnPropertyChanged(nameof(Address));
@@ -125,7 +127,7 @@ namespace RalveRel.UI.ViewModels
 
                 if (!ushort.TryParse(value, out _))
                 {
-                    _errorsViewModel.AddError(nameof(CheckTime), "UShortConstraint", TranslationSource.Instance["UShortConstraint"]);
+                    _errorsViewModel.AddError(nameof(CheckTime), ValidationMessages.UShortConstraint, TranslationSource.Instance[ValidationMessages.UShortConstraint]);
                 }
 
                 OnPropertyChanged(nameof(CheckTime));
@@ -202,12 +204,12 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(Name), "StringNullOrEmpty", TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(Name), ValidationMessages.StringNullOrEmpty, TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
 
                 if (value?.Length > 30)
                 {
-                    _errorsViewModel.AddError(nameof(Name), "StringTooLong", TranslationSource.Instance["StringTooLong"]);
+                    _errorsViewModel.AddError(nameof(Name), ValidationMessages.StringTooLong, TranslationSource.Instance[ValidationMessages.StringTooLong]);
                 }
 
                 OnPropertyChanged(nameof(Name));
@@ -237,7 +239,7 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(PreSharedKey), "StringNullOrEmpty", TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(PreSharedKey), ValidationMessages.StringNullOrEmpty, TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
 
                 OnPropertyChanged(nameof(PreSharedKey));
@@ -266,11 +268,11 @@ namespace RalveRel.UI.ViewModels
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    _errorsViewModel.AddError(nameof(SerialNumber), "StringNullOrEmpty", TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(SerialNumber), ValidationMessages.StringNullOrEmpty, TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 }
-                else if (value?.Length > 30)
+                else if (value?.Length > ValidationConstants.SerialNumberLength)
                 {
-                    _errorsViewModel.AddError(nameof(SerialNumber), "StringTooLong", TranslationSource.Instance["StringTooLong"]);
+                    _errorsViewModel.AddError(nameof(SerialNumber), ValidationMessages.StringTooLong, TranslationSource.Instance[ValidationMessages.StringTooLong]);
                 }
                 OnPropertyChanged(nameof(SerialNumber));
             }
@@ -322,7 +324,7 @@ namespace RalveRel.UI.ViewModels
 
             // Unlike the coordinator, the title uses this view model's current, possibly unsaved,
             // name.
-            return String.Format(TranslationSource.Instance["EndDeviceTitle"], Name);
+            return String.Format(TranslationSource.Instance[PageTitles.EndDeviceTitle], Name);
         }
         
         public IEnumerable GetErrors(string propertyName) => _errorsViewModel.GetErrors(propertyName);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Language;
@@ -41,6 +42,6 @@ namespace RalveRel.UI.ViewModels
         /// <summary>
         /// Only the page title depends on culture here; the lists are not retranslated.
         /// </summary>
-        public override string CultureChanged() => TranslationSource.Instance["ModemsSummaryTitle"];
+        public override string CultureChanged() => TranslationSource.Instance[PageTitles.ModemsSummaryTitle];
     }
 }

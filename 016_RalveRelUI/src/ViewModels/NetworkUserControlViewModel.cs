@@ -1,4 +1,5 @@
 using RalveRel.Enterprise.Common.Enums;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Core.Models;
@@ -82,11 +83,11 @@ namespace RalveRel.UI.ViewModels
                 // before the new checks run.
                 _errorsViewModel.CleanErrors(nameof(Description));
                 if (string.IsNullOrEmpty(value))
-                    _errorsViewModel.AddError(nameof(Description), "StringNullOrEmpty", TranslationSource.Instance["StringNullOrEmpty"]);
+                    _errorsViewModel.AddError(nameof(Description), ValidationMessages.StringNullOrEmpty, TranslationSource.Instance[ValidationMessages.StringNullOrEmpty]);
                 // Null passes this check silently; the empty check above already flagged it.
                 // Length 30 is accepted, 31 is not.
-                if (value?.Length > 30)
-                    _errorsViewModel.AddError(nameof(Description), "StringTooLong", TranslationSource.Instance["StringTooLong"]);
+                if (value?.Length > ValidationConstants.DescriptionLength)
+                    _errorsViewModel.AddError(nameof(Description), ValidationMessages.StringTooLong, TranslationSource.Instance[ValidationMessages.StringTooLong]);
                 OnPropertyChanged(nameof(Description));
             }
         }
@@ -198,7 +199,7 @@ namespace RalveRel.UI.ViewModels
                 // error.
                 var isValidValue = UInt16.TryParse(value, out var val);
                 if (!isValidValue)
-                    _errorsViewModel.AddError(nameof(PanId), "UShortConstraint", TranslationSource.Instance["UShortConstraint"]);
+                    _errorsViewModel.AddError(nameof(PanId), ValidationMessages.UShortConstraint, TranslationSource.Instance[ValidationMessages.UShortConstraint]);
                 OnPropertyChanged(nameof(PanId));
             }
         }
@@ -226,7 +227,7 @@ namespace RalveRel.UI.ViewModels
                 }
             }
             EndDevicesCount = string.Format(TranslationSource.Instance["CurrentEndDevices"], EndDevices.Count());
-            return TranslationSource.Instance["Network"];
+            return TranslationSource.Instance[PageTitles.Network];
         }
 
         public IEnumerable GetErrors(string propertyName)

@@ -1,3 +1,4 @@
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core;
 using RalveRel.UI.Language;
 
@@ -10,7 +11,7 @@ namespace RalveRel.UI.ViewModels
         /// </summary>
         public override string CultureChanged()
         {
-            return TranslationSource.Instance["ProgramInformation"];
+            return TranslationSource.Instance[PageTitles.ProgramInformation];
         }
     }
 }

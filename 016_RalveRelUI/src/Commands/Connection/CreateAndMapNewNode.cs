@@ -7,6 +7,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Exceptions;
 using RalveRel.UI.Commands.DragDrop;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -63,17 +64,17 @@ namespace RalveRel.UI.Commands.Connection
             {
                 // Catch order matters: repository and modem errors get their own captions, and
                 // anything else falls to the generic one; nothing is rethrown.
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException],
                     MessageBoxButton.OK);
             }
             catch (ModemClientException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["ModemClientException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.ModemClientException],
                     MessageBoxButton.OK);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["CLRException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.CLRException],
                     MessageBoxButton.OK);
             }
         }

@@ -7,6 +7,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Exceptions;
 using RalveRel.SharedKernel.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -79,17 +80,17 @@ namespace RalveRel.UI.Commands.Connection
             {
                 // Catch order matters: specific errors first, the generic handler last; all are
                 // shown and swallowed.
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException],
                     MessageBoxButton.OK);
             }
             catch (ModemClientException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["ModemClientException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.ModemClientException],
                     MessageBoxButton.OK);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["CLRException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.CLRException],
                     MessageBoxButton.OK);
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -83,13 +84,13 @@ namespace RalveRel.UI.Commands.Connection
             {
                 // A null port name gets a port-specific message; both handlers clear
                 // IsDeviceConnected so the view does not show a connection.
-                MessageBox.Show(TranslationSource.Instance["PortErrorText"], TranslationSource.Instance["PortErrorCaption"],
+                MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.PortErrorText], TranslationSource.Instance[MessageBoxConstants.PortErrorCaption],
                                 MessageBoxButton.OK);
                 vm.IsDeviceConnected = false;
             }
             catch (Exception ex) // user exceptions
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["CLRException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.CLRException],
                     MessageBoxButton.OK);
                 vm.IsDeviceConnected = false;
             }

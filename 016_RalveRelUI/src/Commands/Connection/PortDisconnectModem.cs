@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -45,7 +46,7 @@ namespace RalveRel.UI.Commands.Connection
             }
             catch (Exception ex) // user exceptions
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["CLRException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.CLRException],
                         MessageBoxButton.OK);
                 return;
             }

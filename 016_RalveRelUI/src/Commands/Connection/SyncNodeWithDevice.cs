@@ -7,6 +7,7 @@ using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Exceptions;
 using RalveRel.SharedKernel.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Enums;
 using RalveRel.UI.Language;
 using RalveRel.UI.ViewModels;
@@ -71,17 +72,17 @@ namespace RalveRel.UI.Commands.Connection
             {
                 // Specific repository and modem errors are caught before the generic handler;
                 // every error is shown and swallowed, so the view-model keeps its previous status.
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException],
                     MessageBoxButton.OK);
             }
             catch (ModemClientException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["ModemClientException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.ModemClientException],
                     MessageBoxButton.OK);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["CLRException"],
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.CLRException],
                     MessageBoxButton.OK);
             }
         }

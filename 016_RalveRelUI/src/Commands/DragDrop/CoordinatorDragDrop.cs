@@ -8,6 +8,7 @@ using AutoMapper;
 using RalveRel.Data.Exceptions;
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Interfaces;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.UI.Core.Dto;
 using RalveRel.UI.Language;
@@ -51,7 +52,7 @@ namespace RalveRel.UI.Commands.DragDrop
             // both the dragged item and the coordinator.
             if (_networkRepository.IsEndDevicePropertyCollision(ed => ed.Name == modem.Name, modem.Id))
             {
-                string nextName = _nodeAttributeService.NextNameInNetwork("NewEndDevice");
+                string nextName = _nodeAttributeService.NextNameInNetwork(NameConstants.NewEndDevice);
                 modem.Name = _networkRepository.Network.Coordinator.Name = nextName;
             }
             try

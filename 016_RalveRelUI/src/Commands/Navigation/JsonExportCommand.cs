@@ -2,6 +2,7 @@ using System;
 using RalveRel.Enterprise.Interfaces;
 using System.Windows.Input;
 using Microsoft.Win32;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Language;
 using RalveRel.SharedKernel.Interfaces;
 using RalveRel.Data.Exceptions;
@@ -71,49 +72,49 @@ namespace RalveRel.UI.Commands.Navigation
                     
                     catch (RepositoryException ex)
                     {
-                        MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                        MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (ArgumentException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["PathException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.PathException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (PathTooLongException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["PathTooLongException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.PathTooLongException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (DirectoryNotFoundException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["DirectoryNotFoundException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.DirectoryNotFoundException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (IOException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["IOException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.IOException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (UnauthorizedAccessException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["UnauthorizedAccessException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.UnauthorizedAccessException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (NotSupportedException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["NotSupportedException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.NotSupportedException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
 
                     catch (SecurityException)
                     {
-                        MessageBox.Show(TranslationSource.Instance["SecurityException"], TranslationSource.Instance["SaveFileExceptionCaption"], MessageBoxButton.OK);
+                        MessageBox.Show(TranslationSource.Instance[MessageBoxConstants.SecurityException], TranslationSource.Instance[MessageBoxConstants.SaveFileExceptionCaption], MessageBoxButton.OK);
                         return;
                     }
                 }

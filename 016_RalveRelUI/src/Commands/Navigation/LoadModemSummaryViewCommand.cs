@@ -1,4 +1,5 @@
 using System;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using System.Windows;
 using System.Windows.Input;
@@ -48,7 +49,7 @@ namespace RalveRel.UI.Commands.Navigation
             }
             catch (RepositoryException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException], MessageBoxButton.OK);
             }
         }
     }

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.SharedKernel.Interfaces;
+using RalveRel.UI.Constants;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.Core.Events;
 using RalveRel.UI.Language;
@@ -48,7 +49,7 @@ namespace RalveRel.UI.Commands.Navigation
             }
             catch (Data.Exceptions.RepositoryException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException], MessageBoxButton.OK);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Input;
+using RalveRel.UI.Constants;
 using RalveRel.UI.UserControls;
 using RalveRel.UI.Core.Builders;
 using RalveRel.UI.ViewModels;
@@ -46,7 +47,7 @@ namespace RalveRel.UI.Commands.Navigation
             }
             catch (RepositoryException ex)
             {
-                MessageBox.Show(ex.Message, TranslationSource.Instance["RepositoryException"], MessageBoxButton.OK);
+                MessageBox.Show(ex.Message, TranslationSource.Instance[MessageBoxConstants.RepositoryException], MessageBoxButton.OK);
             }
         }
     }

@@ -45,11 +45,11 @@ namespace RalveRel.UI.Commands.NetworkMaintenance
         {
             if (!(parameter is NetworkUserControlViewModel networkUserControlViewModel)) return;
             // Only the checked entries count; their names act as the selection.
-            var ids =
+            var checkedNames =
                 (from c in networkUserControlViewModel.Coordinators
                     where c.IsChecked
                     select c.Name).ToList();
-            if (ids.Any())
+            if (checkedNames.Any())
             {
                 // The network holds a single coordinator, so any checked entry deletes it and the
                 // list is cleared instead of filtering by name.

@@ -29,7 +29,7 @@ namespace RalveRel.UI.Commands.NetworkMaintenance
             bool isAllChecked = vm.EndDevices.Any(ed => ed.IsChecked);
             foreach (var modemName in vm.EndDevices)
             {
-                modemName.IsChecked = isAllChecked ? false : true;
+                modemName.IsChecked = !isAllChecked;
             }
         }
     }
