@@ -41,7 +41,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodeExtensionTests
         /// An EndDevice maps to EndDevice.
         /// </summary>
         [Fact]
-        public void ShouldReturnDeviceType()
+        public void ShouldReturnEndDeviceType()
         {
             // SetUp
             var node = _fixture.Create<EndDevice>();

@@ -64,7 +64,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
         /// modem.
         /// </summary>
         [Fact]
-        public void ShouldBeIncorrectlyMapped()
+        public void ShouldBeOffline()
         {
             // Action
             var result = _sut.CloneCoordinatorPrototype();

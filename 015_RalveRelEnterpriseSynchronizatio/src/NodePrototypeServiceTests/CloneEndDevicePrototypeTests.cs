@@ -68,7 +68,7 @@ namespace RalveRel.Enterprise.Synchronization.UnitTests.NodePrototypeServiceTest
         /// A fresh end-device prototype also starts Offline until it is mapped.
         /// </summary>
         [Fact]
-        public void ShouldBeIncorrectlyMapped()
+        public void ShouldBeOffline()
         {
             // Action
             var result = _sut.CloneEndDevicePrototype();
