@@ -210,7 +210,7 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
         /// </summary>
         [Theory]
         [AutoData]
-        public void MutlipleEndDevicesByAddress(ushort address)
+        public void MultipleEndDevicesByAddress(ushort address)
         {
             _sut.InitializeNewNetwork();
             var first = new EndDevice
@@ -241,7 +241,7 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
 
         [Theory]
         [AutoData]
-        public void MutlipleEndDevicesById(int id)
+        public void MultipleEndDevicesById(int id)
         {
             _sut.InitializeNewNetwork();
             var first = new EndDevice
