@@ -40,7 +40,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         }
 
         [Fact]
-        public void ConvertingOtherTypeThanNodeState_ShouldReturnBindNothing()
+        public void ConvertingOtherTypeThanNodeState_ShouldReturnDoNothing()
         {
             // An int is passed on purpose; Binding.DoNothing tells WPF to keep the current target
             // value instead of applying a result.
@@ -52,10 +52,9 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         
         
         [Fact]
-        public void ConvertingIncorrectState_ShouldReturnRed()
+        public void ConvertingOfflineState_ShouldReturnRed()
         {
-            // Zero is cast straight to NodeState so that a value outside the named states is
-            // tested; such a value must fall back to red.
+            // Zero is cast straight to NodeState; it is the Offline state, shown in red.
             var state = (NodeState) 0;
             
             var color = (System.Windows.Media.SolidColorBrush) _sut.Convert(state, null, null, null);
@@ -65,7 +64,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         }
         
         [Fact]
-        public void ConvertingCorrectAndUnsyncState_ShouldReturnOrange()
+        public void ConvertingConfiguredState_ShouldReturnOrange()
         {
             var state = NodeState.Configured;
             
@@ -76,7 +75,7 @@ namespace RalveRel.UI.Core.UnitTests.NodeStateToColorConverterTests
         }
         
         [Fact]
-        public void ConvertingCorrectAndSyncState_ShouldReturnGreen()
+        public void ConvertingOnlineState_ShouldReturnGreen()
         {
             var state = NodeState.Online;
             
