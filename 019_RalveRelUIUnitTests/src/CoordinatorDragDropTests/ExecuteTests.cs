@@ -24,17 +24,17 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         private readonly Fixture _fixture;
         private readonly IMapper _mapper;
         private readonly Mock<INetworkRepository> _networkRepoMock;
-        private readonly Mock<INodeAttributeService> _nodeAttribtueServiceMock;
+        private readonly Mock<INodeAttributeService> _nodeAttributeServiceMock;
         private readonly CoordinatorDragDrop _sut;
 
         public ExecuteTests(DragDropFixture fixture)
         {
-            (_fixture, _mapper, _networkRepoMock, _nodeAttribtueServiceMock) = 
+            (_fixture, _mapper, _networkRepoMock, _nodeAttributeServiceMock) = 
                 (fixture.AutoFixture, fixture.Mapper, fixture.NetworkRepoMock, fixture.NodeAttributeServiceMock);
             _networkRepoMock.Reset();
-            _nodeAttribtueServiceMock.Reset();
+            _nodeAttributeServiceMock.Reset();
 
-            _sut = new CoordinatorDragDrop(_networkRepoMock.Object, _nodeAttribtueServiceMock.Object);
+            _sut = new CoordinatorDragDrop(_networkRepoMock.Object, _nodeAttributeServiceMock.Object);
         }
 
         [Fact]
@@ -46,7 +46,7 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         }
 
         [Fact]
-        public void NullPastModem_ShouldThrowNullRefExcepion()
+        public void NullPassedModem_ShouldThrowNullRefException()
         {
             var modem = new ModemName();
             Action action = () => _sut.Execute(modem);
@@ -68,7 +68,7 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
                     network.EndDevices.Add(_mapper.Map<EndDevice>(coordinator));
                     network.Coordinator = null;
                 });
-            _nodeAttribtueServiceMock.Setup(s => s.NextAddressInNetwork()).Returns(42);
+            _nodeAttributeServiceMock.Setup(s => s.NextAddressInNetwork()).Returns(42);
 
             _sut.Execute(new ModemName { Id = coordinator.Id, Name = coordinator.Name });
             network.EndDevices.Should().Contain(endDevice => endDevice.Id == coordinator.Id && endDevice.Address == 42);
@@ -85,7 +85,7 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
             // before it joins the end devices.
             _networkRepoMock.Setup(r => r.Network).Returns(network);
             _networkRepoMock.Setup(r => r.IsEndDevicePropertyCollision(It.IsAny<Predicate<IEndDevice>>(), coordinator.Id)).Returns(true);
-            _nodeAttribtueServiceMock.Setup(s => s.NextNameInNetwork("NewEndDevice")).Returns("NewEndDevice3");
+            _nodeAttributeServiceMock.Setup(s => s.NextNameInNetwork("NewEndDevice")).Returns("NewEndDevice3");
 
             _sut.Execute(modem);
             (modem.Name, coordinator.Name).Should().Be(("NewEndDevice3", "NewEndDevice3"));
