@@ -1,7 +1,6 @@
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Entities;
-using RalveRel.Enterprise.Synchronizations.Constants;
 using RenteDor.CLR.MT_PLC_SEM1;
 
 namespace RalveRel.Enterprise.Synchronization.Prototypes

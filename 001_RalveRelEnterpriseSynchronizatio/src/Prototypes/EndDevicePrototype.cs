@@ -1,7 +1,6 @@
 using RalveRel.Enterprise.Common.Entities;
 using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Entities;
-using RalveRel.Enterprise.Synchronizations.Constants;
 
 namespace RalveRel.Enterprise.Synchronization.Prototypes
 {

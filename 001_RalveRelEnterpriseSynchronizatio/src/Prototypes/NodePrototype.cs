@@ -1,7 +1,7 @@
 using EntityCommon = RalveRel.Enterprise.Common.Entities;
 using NodeState = RalveRel.Enterprise.Common.Enums.NodeState;
 using RalveRel.Enterprise.Synchronization.Entities;
-using RalveRel.Enterprise.Synchronizations.Constants;
+using RalveRel.Enterprise.Synchronization.Constants;
 using RenteDor.CLR.MT_PLC_SEM1;
 
 namespace RalveRel.Enterprise.Synchronization.Prototypes

@@ -4,7 +4,6 @@ using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Entities;
 using RalveRel.Enterprise.Synchronization.Extensions;
-using RalveRel.Enterprise.Synchronizations.Constants;
 using RenteDor.CLR.MT_PLC_SEM1;
 
 namespace RalveRel.Enterprise.Synchronization.Services

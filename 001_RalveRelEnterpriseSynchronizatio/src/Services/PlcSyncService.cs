@@ -3,7 +3,6 @@ using RalveRel.Enterprise.Common.Helpers;
 using RalveRel.Enterprise.Interfaces;
 using RalveRel.Enterprise.Synchronization.Constants;
 using RalveRel.Enterprise.Synchronization.Extensions;
-using RalveRel.Enterprise.Synchronizations.Constants;
 using RenteDor.CLR.GenericProtocol;
 using RenteDor.CLR.MT_PLC_SEM1;
 using System;

@@ -1,4 +1,4 @@
-namespace RalveRel.Enterprise.Synchronizations.Constants
+namespace RalveRel.Enterprise.Synchronization.Constants
 {
     public static class NetworkConstants
     {
