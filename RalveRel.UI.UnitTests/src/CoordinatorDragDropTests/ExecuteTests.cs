@@ -46,7 +46,7 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         }
 
         [Fact]
-        public void NullPassedModem_ShouldThrowNullRefException()
+        public void EmptyModemName_ShouldThrowNullRefException()
         {
             var modem = new ModemName();
             Action action = () => _sut.Execute(modem);

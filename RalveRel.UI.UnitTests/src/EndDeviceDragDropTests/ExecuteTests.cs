@@ -30,7 +30,7 @@ namespace RalveRel.UI.UnitTests.EndDeviceDragDropTests
         }
 
         [Fact]
-        public void NullPassedModem_ShouldThrowNullRefException() 
+        public void EmptyModemName_ShouldThrowNullRefException() 
         {
             // A default-constructed modem name carries no modem to look up.
             var modem = new ModemName();
