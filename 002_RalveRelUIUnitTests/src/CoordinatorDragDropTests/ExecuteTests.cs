@@ -87,7 +87,7 @@ namespace RalveRel.UI.UnitTests.CoordinatorDragDropTests
         }
 
         [Fact]
-        public void NullPastModem_ShouldThrowNullRefExcepion()
+        public void NullPastModem_ShouldThrowNullRefException()
         {
             // Arrange
             var fixture = new Fixtures.DragDropFixture();

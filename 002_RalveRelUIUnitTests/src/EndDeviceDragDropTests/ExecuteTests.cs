@@ -15,7 +15,7 @@ namespace RalveRel.UI.UnitTests.EndDeviceDragDropTests
     public class ExecuteTests
     {
         [Fact]
-        public void NullPastModem_ShouldThrowNullRefExcepion()
+        public void NullPastModem_ShouldThrowNullRefException()
         {
             // Arrange
             var fixture = new Fixtures.DragDropFixture();
