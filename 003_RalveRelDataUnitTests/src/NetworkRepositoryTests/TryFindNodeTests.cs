@@ -228,14 +228,14 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
         }
         #endregion
 
-        #region MutlipleEndDevicesByAddress
+        #region MultipleEndDevicesByAddress
         /// <summary>
         /// The wanted device is placed first among three, with distinct offsets from the AutoData
         /// address.
         /// </summary>
         [Theory]
         [AutoData]
-        public void MutlipleEndDevicesByAddress(ushort address)
+        public void MultipleEndDevicesByAddress(ushort address)
         {
             //given
             var sut = NetworkRepositoryFixture.NetworkRepository;
@@ -268,14 +268,14 @@ namespace RalveRel.Data.UnitTests.NetworkRepositoryTests
         }
         #endregion
 
-        #region MutlipleEndDevicesById
+        #region MultipleEndDevicesById
         /// <summary>
         /// The same pattern as the address test, applied to ids. Unchecked int addition cannot
         /// collide, since the offsets are 0, 6 and 8.
         /// </summary>
         [Theory]
         [AutoData]
-        public void MutlipleEndDevicesById(int id)
+        public void MultipleEndDevicesById(int id)
         {
             //given
             var sut = NetworkRepositoryFixture.NetworkRepository;
